@@ -5,10 +5,7 @@ namespace Syncfusion.SfTileView.WP7.Expression.Design
     using System.Windows.Controls;
     using Microsoft.Windows.Design;
     using Microsoft.Windows.Design.Metadata;
-    using Microsoft.Windows.Design.PropertyEditing;
-    using Microsoft.Windows.Design.Interaction;
     using System.Windows.Controls.Primitives;
-    using Microsoft.Windows.Design.Model;
     using Syncfusion.WP.Controls.Layout;
 
     /// <summary>

@@ -1,7 +1,5 @@
 using Microsoft.Windows.Design;
 using Microsoft.Windows.Design.Metadata;
-using Microsoft.Windows.Design.Model;
-using Microsoft.Windows.Design.PropertyEditing;
 
 namespace Syncfusion.SfHubTile.WP7.VisualStudio.Design
 {

@@ -3,7 +3,6 @@ using Syncfusion.WP.Controls.Navigation;
 using Microsoft.Windows.Design;
 using System.Resources;
 using System.Windows;
-using Microsoft.Windows.Design.Features;
 
 namespace Syncfusion.SfTreeNavigator.WP7.Expression.Design
 {

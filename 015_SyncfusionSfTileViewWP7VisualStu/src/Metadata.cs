@@ -1,9 +1,6 @@
 using Microsoft.Windows.Design;
 using Microsoft.Windows.Design.Metadata;
-using Microsoft.Windows.Design.Model;
 using System.Windows;
-using Microsoft.Windows.Design.Policy;
-using Microsoft.Windows.Design.PropertyEditing;
 using Syncfusion.WP.Controls.Layout;
 namespace Syncfusion.SfTileView.WP7.VisualStudio.Design
 {

@@ -5,9 +5,7 @@ namespace Syncfusion.SfRadialMenu.WP7.Expression.Design
     using System.Windows.Controls;
 
     using Microsoft.Windows.Design;
-    using Microsoft.Windows.Design.Features;
     using Microsoft.Windows.Design.Metadata;
-    using Microsoft.Windows.Design.PropertyEditing;
 
     using Syncfusion.WP.Controls.Navigation;
     #endregion Namespace
