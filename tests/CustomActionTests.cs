@@ -99,13 +99,16 @@ namespace Tests
         }
 
         [Fact]
-        public void InstallInfoUpdaterWithoutTheGeneratorLogsSuccess()
+        public void InstallInfoUpdaterRunsTheGeneratorAndLogsSuccess()
         {
             using (var machine = new Machine())
             {
+                string generator = InstallInfoGeneratorTests.MakeInstall(machine);
+
                 machine.RunAction("InstallInfoUpdater", "RunInstallinfo", "PROGRAMINSTALLEDPATH=" + machine.Install);
 
                 Assert.Equal("Success", LoggedAction(machine, "InstallInfo Updater")["Status"].InnerText);
+                Assert.True(File.Exists(generator + "InstallInfo.xml"));
             }
         }
 

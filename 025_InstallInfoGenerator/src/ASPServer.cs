@@ -38,7 +38,7 @@ namespace InstallInfoGenerator
             // The registry value is tried first. If it names no folder containing
             // WebDev.WebServer.EXE, the method falls back to the fixed DevServer\9.0 folder under
             // Program Files.
-            key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\ASP.NET\\2.0.507271.0");
+            key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\ASP.NET\\2.0.50727.0");
             if (key != null)
             {
                 // A missing "Path" value gives null. Formatting null yields
