@@ -1,0 +1,127 @@
+using System;
+using System.Linq;
+using System.Reflection;
+
+namespace Syncfusion.Install.Utils
+{
+    /// <summary>
+    /// The platforms that can be installed. Names that callers use for the same platform are
+    /// aliases of one member.
+    /// </summary>
+    public enum PlatformsName
+    {
+        WPF,
+        SilverlightBinaries,
+        WindownBinaries,
+        ASPNET,
+        ASPNET_MVCClassic,
+        ASPNET_MVC,
+        EJWEBBinaries,
+        WinRTBinaries,
+        UWPBinaries,
+        AndroidBinaries,
+        XamarinBinaries,
+        JavaScript,
+        PHPBinaries,
+        WindowsPhoneBinaries,
+        JSLightSwitch,
+        SLPhoneLightSwitch,
+
+        WPFBinaries = WPF,
+        ASPNETBinaries = ASPNET,
+        ASPNET_Classic = ASPNET,
+        ASPNETMVCclassicBinaries = ASPNET_MVCClassic,
+        ASPNETMVC_Classic = ASPNET_MVCClassic,
+        MVC3 = ASPNET_MVCClassic,
+        MVC4 = ASPNET_MVCClassic,
+        ASPNETMVCBinaries = ASPNET_MVC,
+        ASPNETMVC = ASPNET_MVC,
+        EJMvcBinaries = ASPNET_MVC,
+        HtmlBinaries = JavaScript,
+        EJBinaries = JavaScript,
+        JavaScriptOld = JavaScript,
+        JSLightSwitchBinaries = JSLightSwitch,
+        LightSwitchJsOld = JSLightSwitch,
+        LS2012 = JSLightSwitch,
+        LightSwitchBinaries = SLPhoneLightSwitch,
+        LS2010 = SLPhoneLightSwitch,
+    }
+
+    /// <summary>
+    /// An installed version of the suite: its version number and where its studio, samples and
+    /// keys are.
+    /// </summary>
+    public class InstalledVersion
+    {
+        internal InstalledVersion(string versionNumber)
+        {
+            this.VersionNumber = versionNumber;
+            this.StudioPath = Machine.Value(Machine.Suite + @"InstalledVersions\" + versionNumber, string.Empty) ?? string.Empty;
+            this.SamplesPath = Machine.Value(Machine.Suite + @"SamplesFolder\" + versionNumber, string.Empty) ?? string.Empty;
+        }
+
+        public string VersionNumber { get; private set; }
+
+        public string StudioPath { get; private set; }
+
+        public string SamplesPath { get; private set; }
+
+        /// <summary>
+        /// Gets the keys that InstallInfo.xml records for this version, in 1000 slots; unused
+        /// slots are null.
+        /// </summary>
+        public string[] Key
+        {
+            get
+            {
+                string[] keys = new string[1000];
+                Machine.InstallInfo("//EssentialStudio[@Version='" + this.VersionNumber + "']/Keys").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Take(keys.Length).ToArray().CopyTo(keys, 0);
+                return keys;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The installed suite: the current version, which is this library's own, and what it has
+    /// installed.
+    /// </summary>
+    public static class EssentialStudio
+    {
+        /// <summary>
+        /// The names under which the installer registers each platform, in the order of
+        /// PlatformsName.
+        /// </summary>
+        private static readonly string[] PlatformNames =
+        {
+            "WPF", "Silverlight", "Windows", "ASP (Classic)", "ASP.NET MVC (Classic)", "ASP.NET MVC", "ASP.NET", "WinRT", "Universal Windows",
+            "Android", "Xamarin", "JavaScript", "PHP", "Windows Phone", "LightSwitch HTML", "LightSwitch Silverlight",
+        };
+
+        /// <summary>
+        /// Gets the current version: the assembly version with only the first digit of its minor
+        /// part, as InstallInfoGenerator converts it.
+        /// </summary>
+        public static InstalledVersion CurrentVersion
+        {
+            get
+            {
+                string[] parts = Assembly.GetExecutingAssembly().GetName().Version.ToString().Split('.');
+                return new InstalledVersion(parts[0] + "." + parts[1][0] + "." + parts[2] + "." + parts[3]);
+            }
+        }
+
+        public static bool IsPlatformInstalled(PlatformsName platform)
+        {
+            string platforms = Machine.InstallInfo("//EssentialStudio[@Version='" + CurrentVersion.VersionNumber + "']/InstalledPlatforms");
+            return platforms.Split(',').Any(name => name.Trim().Equals(PlatformNames[(int)platform], StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Returns the minimal-install flag that InstallInfoGenerator recorded.
+        /// </summary>
+        public static bool IsMinimalInstall()
+        {
+            return Machine.InstallInfo("//MinimalInstall").Equals(bool.TrueString, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+}
