@@ -340,10 +340,10 @@ namespace BuildManagerConsole
         /// </returns>
         public string PublicAssemblies(string frameworkVersion)
         {
-            // The framework version is ignored, and the result is the same path under Program
-            // Files for every version. The publicAssemblies field is shadowed by this local and
-            // never set.
-            string publicAssemblies = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + @"\Common Files\Microsoft Shared\MSEnv\PublicAssemblies";
+            // The framework version is ignored, and the result is the same path under the common
+            // files folder that RemovePublicAssemblies cleans, for every version. The
+            // publicAssemblies field is shadowed by this local and never set.
+            string publicAssemblies = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion").GetValue("CommonFilesDir") + @"\Microsoft Shared\MSEnv\PublicAssemblies";
             return publicAssemblies;
         }
 

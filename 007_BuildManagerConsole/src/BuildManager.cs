@@ -103,9 +103,8 @@ namespace BuildManagerConsole
                     foreach (string platformName in app.installedPlatforms)
                     {
 
-                        // This test uses the requested platform ("all"), not platformName. Since
-                        // "all" contains neither word, every platform is skipped for 2.0.
-                        if (frameworkVersion == "2.0" && !platform.ToLower().Contains("base") && !platform.ToLower().Contains("windows"))
+                        // For 2.0 only the Base and Windows platforms are processed.
+                        if (frameworkVersion == "2.0" && !platformName.ToLower().Contains("base") && !platformName.ToLower().Contains("windows"))
                             continue;
                         // Product types are reduced to their first segment, except for design
                         // types without a dot. For example, "Grid.Windows" becomes "Grid", and the

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using Microsoft.Win32;
-using Syncfusion.Install.Base;
 using Syncfusion.Install.Utils;
 using System.Reflection;
-using Syncfusion.FeatureInfo;
 
 
 namespace BuildManagerConsole
