@@ -45,6 +45,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DashboardGeneratorRunsAndLogsSuccess()
+        {
+            using (var machine = new Machine())
+            {
+                string utility = DashboardGeneratorTests.MakeDashboardInstall(machine);
+                machine.MonoPath = utility;
+
+                machine.RunAction("ProductWiseCheck", "RunDashboardGeneratorUtility", "PROGRAMINSTALLEDPATH=" + machine.Install);
+
+                Assert.Equal("Success", LoggedAction(machine, "Dashboard Generator")["Status"].InnerText);
+                Assert.True(File.Exists(utility + "Dashboard.xml"));
+            }
+        }
+
+        [Fact]
         public void DashboardGeneratorThatCannotStartIsLoggedAsFailed()
         {
             using (var machine = new Machine())

@@ -247,15 +247,16 @@ namespace Dashboard
        
         public bool RunInstallInfoGenerator()
         {
-            // The path is resolved two folders above the current directory. This only finds the
-            // tool when the current directory is the executable's folder.
-            string filePath = Path.Combine(Environment.CurrentDirectory, "..\\..\\Utilities\\InstallInfoGenerator\\InstallInfo.xml");
+            // The path is resolved three folders above the current directory, in the install
+            // folder. This only finds the tool when the current directory is the executable's
+            // folder.
+            string filePath = Path.Combine(Environment.CurrentDirectory, "..\\..\\..\\Utilities\\InstallInfoGenerator\\InstallInfo.xml");
 
             if (!File.Exists(filePath))
             {
                 try
                 {
-                    string generatorTool = Path.Combine(Environment.CurrentDirectory, "..\\..\\Utilities\\InstallInfoGenerator\\InstallInfoGenerator.exe");
+                    string generatorTool = Path.Combine(Environment.CurrentDirectory, "..\\..\\..\\Utilities\\InstallInfoGenerator\\InstallInfoGenerator.exe");
                     if (File.Exists(generatorTool))
                     {
                         Process process = new Process();

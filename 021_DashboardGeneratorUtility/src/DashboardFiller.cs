@@ -326,7 +326,7 @@ namespace DashboardGeneratorUtility
                 // stays empty and every "installed" flag keeps its false default.
                 if (InstalledVersions != null)
                 {
-                        LocalMachineKey = InstalledVersions.GetValue("Essential Studio") as string;
+                        LocalMachineKey = (InstalledVersions.GetValue("Essential Studio") as string) + ",";
                         // Each value name under the version key is taken as a platform name. The
                         // "Essential Studio" value is the exception: its data is appended instead
                         // of its name, so that one value can list several platforms separated by
@@ -523,7 +523,7 @@ namespace DashboardGeneratorUtility
                                 if(srcDir.Length>=1)
                                 {
                                         Avail++;
-                                        isAnroidSource = true;
+                                        isAndroidSource = true;
                                         break;
                                 }                                
                             }

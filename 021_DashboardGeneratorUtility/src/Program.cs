@@ -1,5 +1,4 @@
 using System;
-using DashBrdGen;
 using System.Diagnostics;
 using System.IO;
 using Utils;
@@ -31,7 +30,7 @@ namespace DashboardGeneratorUtility
                 ////Generate Dashboard.xml during the build
                 DashboardFiller dashboardGen = new DashboardFiller();
                 // Written beside the executable, whatever the current directory is by now.
-                Common.ToXml(dashboardGen.dashboard, AppDomain.CurrentDomain.BaseDirectory.ToString() + "\\Dashboard.xml", false);
+                Common.ToXml(dashboardGen.dashboard, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Dashboard.xml", false);
             }  
 
             // The exit code follows only IsException: a missing InstallInfo.xml with no logged
@@ -58,7 +57,7 @@ namespace DashboardGeneratorUtility
 
             // Resolved to a rooted path now, so the check at the end is unaffected by the
             // directory changes below.
-            string fileName = Path.Combine(Environment.CurrentDirectory, @"..\..\Utilities\InstallInfoGenerator\InstallInfo.xml");
+            string fileName = Path.Combine(Environment.CurrentDirectory, @"..\..\..\Utilities\InstallInfoGenerator\InstallInfo.xml");
 
             // An existing file skips the generator entirely, leaving IsException false.
             if (!File.Exists(fileName))
@@ -66,7 +65,7 @@ namespace DashboardGeneratorUtility
                 try
                 {
                     //// Get the file path of installinfogenerator exe
-                    string installInfoGeneratorPath = Path.Combine(Environment.CurrentDirectory, @"..\..\Utilities\InstallInfoGenerator\InstallInfoGenerator.exe");
+                    string installInfoGeneratorPath = Path.Combine(Environment.CurrentDirectory, @"..\..\..\Utilities\InstallInfoGenerator\InstallInfoGenerator.exe");
 
                     //// Run the installinfogenerator for fetching the installed product version details
                     if (File.Exists(installInfoGeneratorPath))
