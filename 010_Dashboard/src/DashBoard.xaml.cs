@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Syncfusion.Windows.Controls.Input;
 using Syncfusion.Windows.Tools.Controls;
 namespace Dashboard
 {
@@ -266,7 +265,7 @@ namespace Dashboard
                             link = platfm.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
-                        else if (platformhead.Equals("ASP.NET Core") && this.dashBoard.SelectedEdition.SelectedPlatform.LocalSamples.Link.Location != "" && Syncfusion.Install.Utils.IDE.IsVS2015Update3Installed == true)
+                        else if (platformhead.Equals("ASP.NET Core") && platfm.LocalSamples.Link.Location != "" && Syncfusion.Install.Utils.IDE.IsVS2015Update3Installed == true)
                         {
                             link = platfm.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
@@ -343,15 +342,14 @@ namespace Dashboard
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Online _Documentation" || (sender as System.Windows.Controls.MenuItem).Header.ToString() == "Explore _Documentation")
                     {
                         string location = platfm.OnlineDocumentation.Link.Location;
-                        // The platform suffixes are appended only when the edition's name is
-                        // exactly "Essential Studio". For any other edition the link location is
-                        // used unchanged.
-                        if (edtn.Name == "Essential Studio")
+                        // The platform suffixes are appended only for the three platform editions.
+                        // For any other edition the link location is used unchanged.
+                        if ((edtn.Name == "WEB") || (edtn.Name == "DESKTOP") || (edtn.Name == "PHONE AND TABLET"))
                         { if (platfm.Name == "ASP.NET (Classic)")
                             {
                                 location = location + "/aspnet-classic";
                             }
-                            if (platfm.Name == "ASP.NET  Web Forms")
+                            if (platfm.Name == "ASP.NET Web Forms")
                             {
                                 location = location + "/aspnet";
                             }
@@ -366,7 +364,7 @@ namespace Dashboard
                             }
                             else if (platfm.Name == "Silverlight")
                             {
-                                location = location + "/silverlight ";
+                                location = location + "/silverlight";
                             }
                             else if (platfm.Name == "Windows Forms")
                             {

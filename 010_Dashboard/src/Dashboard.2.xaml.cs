@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Media.Animation;
-using Syncfusion.Windows.Controls;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Management;
 using Syncfusion.Install.Utils;
 using System.Security.Principal;
@@ -16,7 +14,6 @@ using Microsoft.Win32;
 using System.Windows.Threading;
 using System.Reflection;
 using System.Runtime.Serialization.Json;
-using Syncfusion.Installer.UIComponents;
 
 namespace Dashboard
 {

@@ -8,7 +8,6 @@ namespace Dashboard
     using System.Diagnostics;
     using DashBoardGenerator;
     using Syncfusion.Core.Licensing;
-    using Syncfusion.Installer.UIComponents;
     using Syncfusion.Install.Utils;
     using Microsoft.Win32;
     using System.ComponentModel;

@@ -134,7 +134,8 @@ namespace Dashboard
                     }
                 }
                 // Online documentation links are matched by button Name plus fixed DisplayName, so
-                // renaming a link in the data breaks these buttons.
+                // renaming a link in the data breaks these buttons. A documentation link that
+                // starts ends the click, so the generic match below does not start it again.
                 if (tabDashBoard.SelectedEdition.SelectedPlatform.Name == "OnlineDocumentation")
                 {
                     for (int i = 0; i < tabDashBoard.SelectedEdition.SelectedPlatform.Links.Count; i++)
@@ -143,13 +144,13 @@ namespace Dashboard
                         {
                             p.StartInfo.FileName = tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].Location;
                             p.Start();
-                            break;
+                            return;
                         }
                         else if ((sender as Button).Name.ToString().Equals("onlineCR_btn") && tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].DisplayName.Equals("Class Reference"))
                         {
                             p.StartInfo.FileName = tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].Location;
                             p.Start();
-                            break;
+                            return;
                         }
                     }
                 }
@@ -163,7 +164,7 @@ namespace Dashboard
                         {
                             p.StartInfo.FileName = tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].Location;
                             p.Start();
-                            break;
+                            return;
 
                         }
                         else if ((sender as Button).Name.ToString().Equals("cr1_btn") && tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].DisplayName.Equals("VS2005/VS2008 Class Reference"))
@@ -171,14 +172,14 @@ namespace Dashboard
 
                             p.StartInfo.FileName = tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].Location;
                             p.Start();
-                            break;
+                            return;
                         }
                         else if ((sender as Button).Name.ToString().Equals("cr2_btn") && tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].DisplayName.Equals("VS2010/VS2012/VS2013/VS2015 Class Reference"))
                         {
 
                             p.StartInfo.FileName = tabDashBoard.SelectedEdition.SelectedPlatform.Links[i].Location;
                             p.Start();
-                            break;
+                            return;
                         }
                     }
                 }

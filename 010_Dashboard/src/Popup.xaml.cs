@@ -186,7 +186,7 @@ namespace Dashboard
             else if (String.Compare(SelectedPlatform.Name, "JavaScript", System.StringComparison.Ordinal) == 0 ||
                 String.Compare(SelectedPlatform.Name, "ReactJS", System.StringComparison.Ordinal) == 0 ||
                 String.Compare(SelectedPlatform.Name, "TypeScript", System.StringComparison.Ordinal) == 0 ||
-                String.Compare(SelectedPlatform.Name, "AngularJS 1", System.StringComparison.Ordinal) == 0 ||
+                String.Compare(SelectedPlatform.Name, "Angular JS", System.StringComparison.Ordinal) == 0 ||
                 String.Compare(SelectedPlatform.Name, "Angular 2", System.StringComparison.Ordinal) == 0 ||
                 String.Compare(SelectedPlatform.Name, "Aurelia", System.StringComparison.Ordinal) == 0 ||
                 String.Compare(SelectedPlatform.Name, "Electron", System.StringComparison.Ordinal) == 0)
@@ -493,7 +493,7 @@ namespace Dashboard
                         popUpWindow.Height += 25;
                     }
                 }
-                else if (SelectedEdition.SelectedPlatform.Name == "JavaScript" || SelectedEdition.SelectedPlatform.Name == "Aurelia" || SelectedEdition.SelectedPlatform.Name == "Angular 2" || SelectedEdition.SelectedPlatform.Name == "ReactJS" || SelectedEdition.SelectedPlatform.Name == "Electron" || SelectedEdition.SelectedPlatform.Name == "TypeScript" || SelectedEdition.SelectedPlatform.Name == "AngularJS 1")
+                else if (SelectedEdition.SelectedPlatform.Name == "JavaScript" || SelectedEdition.SelectedPlatform.Name == "Aurelia" || SelectedEdition.SelectedPlatform.Name == "Angular 2" || SelectedEdition.SelectedPlatform.Name == "ReactJS" || SelectedEdition.SelectedPlatform.Name == "Electron" || SelectedEdition.SelectedPlatform.Name == "TypeScript" || SelectedEdition.SelectedPlatform.Name == "Angular JS")
                 {
                     if (IDE.IsVS2010Installed || IDE.IsVS2012Installed || IDE.IsVS2013Installed || IDE.IsVS2015Installed)
                     {
