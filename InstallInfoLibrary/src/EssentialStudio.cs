@@ -53,6 +53,8 @@ namespace Syncfusion.Install.Utils
     /// </summary>
     public class InstalledVersion
     {
+        private string[] key;
+
         internal InstalledVersion(string versionNumber)
         {
             this.VersionNumber = versionNumber;
@@ -68,15 +70,20 @@ namespace Syncfusion.Install.Utils
 
         /// <summary>
         /// Gets the keys that InstallInfo.xml records for this version, in 1000 slots; unused
-        /// slots are null.
+        /// slots are null. They are read once, when first asked for, since callers index them
+        /// slot by slot.
         /// </summary>
         public string[] Key
         {
             get
             {
-                string[] keys = new string[1000];
-                Machine.InstallInfo("//EssentialStudio[@Version='" + this.VersionNumber + "']/Keys").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Take(keys.Length).ToArray().CopyTo(keys, 0);
-                return keys;
+                if (this.key == null)
+                {
+                    this.key = new string[1000];
+                    Machine.InstallInfo("//EssentialStudio[@Version='" + this.VersionNumber + "']/Keys").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Take(this.key.Length).ToArray().CopyTo(this.key, 0);
+                }
+
+                return this.key;
             }
         }
     }
@@ -97,16 +104,23 @@ namespace Syncfusion.Install.Utils
             "Android", "Xamarin", "JavaScript", "PHP", "Windows Phone", "LightSwitch HTML", "LightSwitch Silverlight",
         };
 
+        private static InstalledVersion currentVersion;
+
         /// <summary>
         /// Gets the current version: the assembly version with only the first digit of its minor
-        /// part, as InstallInfoGenerator converts it.
+        /// part, as InstallInfoGenerator converts it. It is looked up once, when first asked for.
         /// </summary>
         public static InstalledVersion CurrentVersion
         {
             get
             {
-                string[] parts = Assembly.GetExecutingAssembly().GetName().Version.ToString().Split('.');
-                return new InstalledVersion(parts[0] + "." + parts[1][0] + "." + parts[2] + "." + parts[3]);
+                if (currentVersion == null)
+                {
+                    string[] parts = Assembly.GetExecutingAssembly().GetName().Version.ToString().Split('.');
+                    currentVersion = new InstalledVersion(parts[0] + "." + parts[1][0] + "." + parts[2] + "." + parts[3]);
+                }
+
+                return currentVersion;
             }
         }
 

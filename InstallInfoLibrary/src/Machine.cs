@@ -19,9 +19,11 @@ namespace Syncfusion.Install.Utils
         /// </summary>
         internal static string Value(string key, string name)
         {
-            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(key);
-            object value = registryKey == null ? null : registryKey.GetValue(name);
-            return value == null ? null : value.ToString();
+            using (RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(key))
+            {
+                object value = registryKey == null ? null : registryKey.GetValue(name);
+                return value == null ? null : value.ToString();
+            }
         }
 
         /// <summary>
