@@ -28,6 +28,8 @@ namespace Tests
             using (var machine = new Machine())
             {
                 string utility = MakeDashboardInstall(machine);
+                // Windows Phone is registered, but only InstallInfo.xml's platforms name it.
+                machine.SetKey(CustomActionTests.Suite + @"InstalledVersions\" + CustomActionTests.Version, "", machine.Install, "Essential Studio", "WPF,Windows,Windows Phone", "WPF", "1", "Windows", "1");
                 machine.WorkingDirectory = utility;
 
                 string output;
@@ -40,8 +42,13 @@ namespace Tests
                 }
 
                 Assert.Equal(new[] { "DESKTOP", "WEB", "PHONE AND TABLET", "Add-ons", "Utilities", "Documentation" }, dashboard.EditionCollection.Select(e => e.Name));
-                Assert.Equal(new[] { "Windows Forms", "WPF" }, dashboard.EditionCollection[0].Platforms.Select(p => p.Title.TitleName));
-                Assert.Empty(dashboard.EditionCollection[1].Platforms.Concat(dashboard.EditionCollection[2].Platforms));
+                Assert.Equal(new[] { "Windows Forms", "WPF", "Silverlight", "LightSwitch", "Electron" }, dashboard.EditionCollection[0].Platforms.Select(p => p.Name));
+                Assert.Equal(new[] { "Windows Forms", "WPF", "Windows Phone" }, dashboard.EditionCollection.Take(3).SelectMany(e => e.Platforms).Where(p => p.Title != null).Select(p => p.Title.TitleName));
+                Platform silverlight = dashboard.EditionCollection[0].Platforms[2];
+                Assert.Equal("http://www.syncfusion.com/downloads/silverlight", silverlight.DownloadTrial.Link);
+                Assert.Null(silverlight.LocalSamples);
+                Platform windowsPhone = dashboard.EditionCollection[2].Platforms.Single(p => p.Title != null);
+                Assert.Null(windowsPhone.LocalSamples ?? windowsPhone.LocalOlapSamples ?? windowsPhone.UtilityLink);
                 Platform wpf = dashboard.EditionCollection[0].Platforms[1];
                 Assert.Equal(machine.Install + @"Infrastructure\StartSampleBrowser\WPF\StartSampleBrowserWPF.exe", wpf.LocalSamples.Link.Location);
                 Assert.Equal(machine.Root + "samples/WPF", wpf.LocateOnDisk.Link.Location);
@@ -54,7 +61,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AFailingGeneratorIsLoggedAndExitsWithOne()
+        public void AFailingGeneratorOrInstallInfoIsLoggedExitsWithOneAndKeepsTheEarlierDashboard()
         {
             using (var machine = new Machine())
             {
@@ -67,6 +74,11 @@ namespace Tests
 
                 Assert.Contains("Error Details : Date Time", File.ReadAllText(utility + "DashboardGeneratorUtility.log"));
                 Assert.False(File.Exists(utility + "Dashboard.xml"));
+
+                File.WriteAllText(machine.Install + "Utilities/InstallInfoGenerator/InstallInfo.xml", "<InstallInfo>");
+                File.WriteAllText(utility + "Dashboard.xml", "earlier");
+                Assert.Equal(1, machine.Run(utility + "DashboardGeneratorUtility.exe", out output));
+                Assert.Equal("earlier", File.ReadAllText(utility + "Dashboard.xml"));
             }
         }
     }

@@ -12,40 +12,42 @@ namespace DashboardGeneratorUtility
         #region Methods
         /// <summary>
         /// Builds the dashboard from the constants and the flags that Checker set: the editions
-        /// DESKTOP, WEB and PHONE AND TABLET with each installed platform, then Add-ons, Utilities
-        /// and Documentation with the tools' links. A platform is installed when its samples are on
-        /// disk or the installer registered it for the current version.
+        /// DESKTOP, WEB and PHONE AND TABLET with every platform, installed or not, then Add-ons,
+        /// Utilities and Documentation with the tools' links. A platform is installed when its
+        /// samples are on disk, the installer registered it or InstallInfo.xml records its
+        /// binaries for the current version.
         /// </summary>
         public void FillEdition()
         {
             Constants c = constant;
             Edition desktop = AddEdition("DESKTOP"), web = AddEdition("WEB"), phone = AddEdition("PHONE AND TABLET");
 
-            AddPlatform(desktop, WF || isWFInstalled, "Windows Forms", c.WFTitle, WF, c.WFSampleBrowser, c.WFLocateOnDisk, c.WFLocateSource, isWindowsSource, c.WFOnlineSamples, c.WFReadMe_ReleaseNotesLink, c.windowsformsLink, c.WFWhatsNew, c.WFOnlineProducts, c.WFDownloadTrial);
-            Platform wpf = AddPlatform(desktop, WPF || isWPFInstalled, "WPF", c.WPFTitle, WPF, c.WPFSampleBrowser, c.WPFLocateOnDisk, c.WPFLocateSource, isWPFSource, c.WPFOnlineSamples, c.WPFReadMe_ReleaseNotesLink, c.wpfLink, c.WPFWhatsNew, c.WPFOnlineProducts, c.WPFDownloadTrial);
-            AddPlatform(desktop, Silverlight || isSilverlightInstalled, "Silverlight", c.SilverlightTitle, Silverlight, c.SilverlightSampleBrowser, c.SilverlightLocateOnDisk, c.SilverlightLocateSource, isSilverlightSource, c.SilverlightOnlineSamples, c.SilverlightReadMe_ReleaseNotesLink, c.silverlightLink, c.SilverlightWhatsNew, c.SilverlightOnlineProducts, c.SilverlightDownloadTrial);
-            AddPlatform(desktop, LightSwitch || JSLightSwitch, "LightSwitch", c.LightSwitchTitle, JSLightSwitch, c.EJLightSwitchSampleBrowser, c.LightSwitchLocateOnDisk, string.Empty, false, c.JSLightSwitchOnlineSamples, c.JSLightSwitchReadMe_ReleaseNotesLink, c.lightswitchhtmlLink, c.LightSwitchWhatsNew, c.LightSwitchOnlineProducts, c.LightSwitchDownloadTrial);
-            AddPlatform(desktop, Electron, "Electron", c.ElectronTitle, Electron, c.JSElectronSampleBrowser, c.ElectronLocateOnDisk, string.Empty, false, c.ElectronOnlineSamples, c.ElectronReadMe_ReleaseNotesLink, c.ElectronLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
+            AddPlatform(desktop, WF || isWFInstalled || isWFBinaries, "Windows Forms", c.WFTitle, WF, c.WFSampleBrowser, c.WFLocateOnDisk, c.WFLocateSource, isWindowsSource, c.WFOnlineSamples, c.WFReadMe_ReleaseNotesLink, c.windowsformsLink, c.WFWhatsNew, c.WFOnlineProducts, c.WFDownloadTrial);
+            Platform wpf = AddPlatform(desktop, WPF || isWPFInstalled || isWPFBinaries, "WPF", c.WPFTitle, WPF, c.WPFSampleBrowser, c.WPFLocateOnDisk, c.WPFLocateSource, isWPFSource, c.WPFOnlineSamples, c.WPFReadMe_ReleaseNotesLink, c.wpfLink, c.WPFWhatsNew, c.WPFOnlineProducts, c.WPFDownloadTrial);
+            AddPlatform(desktop, Silverlight || isSilverlightInstalled || isSilverlightBinaries, "Silverlight", c.SilverlightTitle, Silverlight, c.SilverlightSampleBrowser, c.SilverlightLocateOnDisk, c.SilverlightLocateSource, isSilverlightSource, c.SilverlightOnlineSamples, c.SilverlightReadMe_ReleaseNotesLink, c.silverlightLink, c.SilverlightWhatsNew, c.SilverlightOnlineProducts, c.SilverlightDownloadTrial);
+            AddPlatform(desktop, LightSwitch || JSLightSwitch || isLightSwitchBinaries || isJSLightSwitchBinaries, "LightSwitch", c.LightSwitchTitle, JSLightSwitch, c.EJLightSwitchSampleBrowser, c.LightSwitchLocateOnDisk, string.Empty, false, c.JSLightSwitchOnlineSamples, c.JSLightSwitchReadMe_ReleaseNotesLink, c.lightswitchhtmlLink, c.LightSwitchWhatsNew, c.LightSwitchOnlineProducts, c.LightSwitchDownloadTrial);
+            Argument(AddPlatform(desktop, Electron || isElectronInstalled, "Electron", c.ElectronTitle, Electron, c.JSElectronSampleBrowser, c.ElectronLocateOnDisk, string.Empty, false, c.ElectronOnlineSamples, c.ElectronReadMe_ReleaseNotesLink, c.ElectronLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "electron");
 
-            AddPlatform(web, Web || isWebInstalled, "ASP.NET (Classic)", c.WebTitle, Web, c.WebSampleBrowser, c.WebLocateOnDisk, c.WebLocateSource, isWebSource, c.WebOnlineSamples, c.WebReadMe_ReleaseNotesLink, c.aspnetclassicLink, c.WebWhatsNew, c.WebOnlineProducts, c.WebDownloadTrial);
-            Platform mvcClassic = AddPlatform(web, MVC || isMVCInstalled, "ASP.NET MVC (Classic)", c.MVCTitle, MVC, c.MVCSampleBrowser, c.MVCLocateOnDisk, c.MVCLocateSource, isMVCSource, c.MVCOnlineSamples, c.MVCReadMe_ReleaseNotesLink, c.aspnetmvcclassicLink, c.MVCWhatsNew, c.MVCOnlineProducts, c.MVCDownloadTrial);
-            Platform webForms = AddPlatform(web, EJWEB || isEJWEBInstalled, "ASP.NET Web Forms", c.EJWEBTitle, EJWEB, c.EJWEBSampleBrowser, c.EJWEBLocateOnDisk, c.EJWEBLocateSource, isEJWEBSource, c.EJWEBOnlineSamples, c.EJWEBReadMe_ReleaseNotesLink, c.aspnetLink, c.EJWEBWhatsNew, c.EJWEBOnlineProducts, c.EJWEBDownloadTrial);
-            Platform mvc = AddPlatform(web, EJMVC || isEJMVCInstalled, "ASP.NET MVC", c.EJMVCTitle, EJMVC, c.EJMVCSampleBrowser, c.EJMVCLocateOnDisk, c.EJMVCLocateSource, isEJMVCSource, c.EJMVCOnlineSamples, c.EJMVCReadMe_ReleaseNotesLink, c.aspnetmvcLink, c.EJMVCWhatsNew, c.EJMVCOnlineProducts, c.EJMVCDownloadTrial);
-            AddPlatform(web, ASPNETCore || isASPNETCoreInstalled, "ASP.NET Core", c.ASPNETCoreTitle, ASPNETCore, c.ASPNETCOREWebSampleBrowser, c.ASPNETCoreLocateOnDisk, string.Empty, false, c.ASPNETCoreOnlineSamples, c.ASPNETCoreReadMe_ReleaseNotesLink, c.aspnetcoreLink, c.ASPNETCoreWhatsNew, c.ASPNETCoreOnlineProducts, c.ASPNETCoreDownloadTrial);
-            AddPlatform(web, JavaScript || isJSInstalled, "JavaScript", c.JavaScriptTitle, JavaScript, c.JavaScriptSampleBrowser, c.JavaScriptLocateOnDisk, c.JSLocateSource, isJSSource, c.JavaScriptOnlineSamples, c.JavaScriptReadMe_ReleaseNotesLink, c.jsLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, AngularJS, "Angular JS", c.AngularJSTitle, AngularJS, c.JavaScriptSampleBrowser, c.AngularJSLocateOnDisk, string.Empty, false, c.AngularJSOnlineSamples, c.AngularJSReadMe_ReleaseNotesLink, c.AngularJSLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, Angular_2, "Angular 2", c.Angular_2Title, Angular_2, c.JavaScriptSampleBrowser, c.Angular_2LocateOnDisk, string.Empty, false, c.Angular2OnlineSamples, c.Angular2ReadMe_ReleaseNotesLink, c.Angular2Link, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, ReactJS, "ReactJS", c.ReactJSTitle, ReactJS, c.JavaScriptSampleBrowser, c.ReactJSLocateOnDisk, string.Empty, false, c.ReactJSOnlineSamples, c.ReactJSReadMe_ReleaseNotesLink, c.ReactJSLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, TypeScript, "TypeScript", c.TypeScriptTitle, TypeScript, c.JavaScriptSampleBrowser, c.TypeScriptLocateOnDisk, string.Empty, false, c.TypeScriptOnlineSamples, c.TypeScriptReadMe_ReleaseNotesLink, c.TypeScriptLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, Aurelia, "Aurelia", c.AureliaTitle, Aurelia, c.JSAureliaSampleBrowser, c.AureliaLocateOnDisk, string.Empty, false, c.AureliaOnlineSamples, c.AureliaReadMe_ReleaseNotesLink, c.AureliaLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
-            AddPlatform(web, PHP || isPHPInstalled, "PHP", c.PHPTitle, PHP, c.PHPSampleBrowser, c.PHPLocateOnDisk, c.PHPLocateSource, isPHPSource, c.PHPOnlineSamples, c.PHPReadMe_ReleaseNotesLink, c.PHPLink, c.PHPWhatsNew, c.PHPOnlineProducts, c.PHPDownloadTrial);
+            AddPlatform(web, Web || isWebInstalled || isWebBinaries, "ASP.NET (Classic)", c.WebTitle, Web, c.WebSampleBrowser, c.WebLocateOnDisk, c.WebLocateSource, isWebSource, c.WebOnlineSamples, c.WebReadMe_ReleaseNotesLink, c.aspnetclassicLink, c.WebWhatsNew, c.WebOnlineProducts, c.WebDownloadTrial);
+            Platform mvcClassic = AddPlatform(web, MVC || isMVCInstalled || isMVCBinaries, "ASP.NET MVC (Classic)", c.MVCTitle, MVC, c.MVCSampleBrowser, c.MVCLocateOnDisk, c.MVCLocateSource, isMVCSource, c.MVCOnlineSamples, c.MVCReadMe_ReleaseNotesLink, c.aspnetmvcclassicLink, c.MVCWhatsNew, c.MVCOnlineProducts, c.MVCDownloadTrial);
+            Platform webForms = AddPlatform(web, EJWEB || isEJWEBInstalled || isEJWEBBinaries, "ASP.NET Web Forms", c.EJWEBTitle, EJWEB, c.EJWEBSampleBrowser, c.EJWEBLocateOnDisk, c.EJWEBLocateSource, isEJWEBSource, c.EJWEBOnlineSamples, c.EJWEBReadMe_ReleaseNotesLink, c.aspnetLink, c.EJWEBWhatsNew, c.EJWEBOnlineProducts, c.EJWEBDownloadTrial);
+            Platform mvc = AddPlatform(web, EJMVC || isEJMVCInstalled || isEJMVCBinaries, "ASP.NET MVC", c.EJMVCTitle, EJMVC, c.EJMVCSampleBrowser, c.EJMVCLocateOnDisk, c.EJMVCLocateSource, isEJMVCSource, c.EJMVCOnlineSamples, c.EJMVCReadMe_ReleaseNotesLink, c.aspnetmvcLink, c.EJMVCWhatsNew, c.EJMVCOnlineProducts, c.EJMVCDownloadTrial);
+            AddPlatform(web, ASPNETCore || isASPNETCoreInstalled || isASPNETCOREBinaries, "ASP.NET Core", c.ASPNETCoreTitle, ASPNETCore, c.ASPNETCOREWebSampleBrowser, c.ASPNETCoreLocateOnDisk, string.Empty, false, c.ASPNETCoreOnlineSamples, c.ASPNETCoreReadMe_ReleaseNotesLink, c.aspnetcoreLink, c.ASPNETCoreWhatsNew, c.ASPNETCoreOnlineProducts, c.ASPNETCoreDownloadTrial);
+            Argument(AddPlatform(web, JavaScript || isJSInstalled || isJavaScriptBinaries || isIOJavaScriptBinaries, "JavaScript", c.JavaScriptTitle, JavaScript, c.JavaScriptSampleBrowser, c.JavaScriptLocateOnDisk, c.JSLocateSource, isJSSource, c.JavaScriptOnlineSamples, c.JavaScriptReadMe_ReleaseNotesLink, c.jsLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "web");
+            AddPlatform(web, AngularJS || isAngularJSInstalled, "Angular JS", c.AngularJSTitle, AngularJS, c.JavaScriptSampleBrowser, c.AngularJSLocateOnDisk, string.Empty, false, c.AngularJSOnlineSamples, c.AngularJSReadMe_ReleaseNotesLink, c.AngularJSLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
+            Argument(AddPlatform(web, Angular_2 || isAngular_2Installed, "Angular 2", c.Angular_2Title, Angular_2, c.JavaScriptSampleBrowser, c.Angular_2LocateOnDisk, string.Empty, false, c.Angular2OnlineSamples, c.Angular2ReadMe_ReleaseNotesLink, c.Angular2Link, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "angular");
+            Argument(AddPlatform(web, ReactJS || isReactJSInstalled, "ReactJS", c.ReactJSTitle, ReactJS, c.JavaScriptSampleBrowser, c.ReactJSLocateOnDisk, string.Empty, false, c.ReactJSOnlineSamples, c.ReactJSReadMe_ReleaseNotesLink, c.ReactJSLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "reactjs");
+            Argument(AddPlatform(web, TypeScript || isTypeScriptInstalled, "TypeScript", c.TypeScriptTitle, TypeScript, c.JavaScriptSampleBrowser, c.TypeScriptLocateOnDisk, string.Empty, false, c.TypeScriptOnlineSamples, c.TypeScriptReadMe_ReleaseNotesLink, c.TypeScriptLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "typescript");
+            Argument(AddPlatform(web, Aurelia || isAureliaInstalled, "Aurelia", c.AureliaTitle, Aurelia, c.JSAureliaSampleBrowser, c.AureliaLocateOnDisk, string.Empty, false, c.AureliaOnlineSamples, c.AureliaReadMe_ReleaseNotesLink, c.AureliaLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "aurelia");
+            AddPlatform(web, PHP || isPHPInstalled || isPHPBinaries, "PHP", c.PHPTitle, PHP, c.PHPSampleBrowser, c.PHPLocateOnDisk, c.PHPLocateSource, isPHPSource, c.PHPOnlineSamples, c.PHPReadMe_ReleaseNotesLink, c.PHPLink, c.PHPWhatsNew, c.PHPOnlineProducts, c.PHPDownloadTrial);
 
-            Platform windowsPhone = AddPlatform(phone, WP8 || WP81SL || WP81WinRT, "Windows Phone", c.WPTitle, true, c.WP81SLSampleBrowser, c.WPLocateOnDisk, c.WPLocateSource, isWPSource, c.WPOnlineSamples, c.WPReadMeLink, c.wpsilverlightLink, c.WPWhatsNew, c.WPOnlineProducts, c.WPDownloadTrial);
-            AddPlatform(phone, WinRT || isWinRTInstalled, "WinRT", c.WinRTTitle, WinRT, c.WinRTSampleBrowser, c.WinRTLocateOnDisk, c.WinRTLocateSource, isWinRTSource, c.WinRTOnlineSamples, c.WinRTReadMe_ReleaseNotesLink, c.winrtLink, c.WinRTWhatsNew, c.WinRTOnlineProducts, c.WinRTDownloadTrial);
-            AddPlatform(phone, UWP || isUWPInstalled, "UWP", c.UWPTitle, UWP, c.UWPSampleBrowser, c.UWPLocateOnDisk, c.UWPLocateSource, isUWPSource, c.UWPOnlineSamples, c.UWPReadMe_ReleaseNotesLink, c.uwpLink, c.UWPWhatsNew, c.UWPOnlineProducts, c.UWPDownloadTrail);
-            AddPlatform(phone, Xamarin || isXamarinInstalled, "Xamarin", c.XamarinTitle, false, string.Empty, c.XamarinLocateOnDisk, string.Empty, false, c.XamarinOnlineSamples, c.XamarinReadMe_ReleaseNotesLink, c.xamarinformsLink, c.XamarinWhatsNew, c.XamarinOnlineProducts, c.XamarinDownloadTrail);
-            AddPlatform(phone, Android || isAndroidInstalled, "Android", c.AndroidTitle, false, string.Empty, c.AndroidLocateOnDisk, c.AndroidLocateSource, isAndroidSource, c.AndroidOnlineSamples, c.AndroidReadMe_ReleaseNotesLink, c.androidwindowsLink, c.AndroidWhatsNew, c.AndroidOnlineProducts, c.AndroidDownloadTrail);
-            AddPlatform(phone, Ionic_1, "Ionic", c.Ionic1Title, Ionic_1, c.JSIonic1SampleBrowser, c.Ionic1LocateOnDisk, string.Empty, false, c.Ionic1OnlineSamples, c.IonicReadMe_ReleaseNotesLink, c.IonicLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
+            Platform windowsPhone = AddPlatform(phone, WP8 || WP81SL || WP81WinRT || isWPBinaries, "Windows Phone", c.WPTitle, WP81SL, c.WP81SLSampleBrowser, c.WPLocateOnDisk, c.WPLocateSource, isWPSource, c.WPOnlineSamples, c.WPReadMeLink, c.wpsilverlightLink, c.WPWhatsNew, c.WPOnlineProducts, c.WPDownloadTrial);
+            AddPlatform(phone, WinRT || isWinRTInstalled || isWinRTBinaries, "WinRT", c.WinRTTitle, WinRT, c.WinRTSampleBrowser, c.WinRTLocateOnDisk, c.WinRTLocateSource, isWinRTSource, c.WinRTOnlineSamples, c.WinRTReadMe_ReleaseNotesLink, c.winrtLink, c.WinRTWhatsNew, c.WinRTOnlineProducts, c.WinRTDownloadTrial);
+            AddPlatform(phone, UWP || isUWPInstalled || isUWPBinaries, "UWP", c.UWPTitle, UWP, c.UWPSampleBrowser, c.UWPLocateOnDisk, c.UWPLocateSource, isUWPSource, c.UWPOnlineSamples, c.UWPReadMe_ReleaseNotesLink, c.uwpLink, c.UWPWhatsNew, c.UWPOnlineProducts, c.UWPDownloadTrail);
+            AddPlatform(phone, Xamarin || isXamarinInstalled || isXamarinBinaries, "Xamarin", c.XamarinTitle, false, string.Empty, c.XamarinLocateOnDisk, string.Empty, false, c.XamarinOnlineSamples, c.XamarinReadMe_ReleaseNotesLink, c.xamarinformsLink, c.XamarinWhatsNew, c.XamarinOnlineProducts, c.XamarinDownloadTrail);
+            AddPlatform(phone, Android || isAndroidInstalled || isAndroidBinaries, "Android", c.AndroidTitle, false, string.Empty, c.AndroidLocateOnDisk, c.AndroidLocateSource, isAndroidSource, c.AndroidOnlineSamples, c.AndroidReadMe_ReleaseNotesLink, c.androidwindowsLink, c.AndroidWhatsNew, c.AndroidOnlineProducts, c.AndroidDownloadTrail);
+            Argument(AddPlatform(phone, Ionic_1 || isIonicInstalled, "Ionic", c.Ionic1Title, Ionic_1, c.JSIonic1SampleBrowser, c.Ionic1LocateOnDisk, string.Empty, false, c.Ionic1OnlineSamples, c.IonicReadMe_ReleaseNotesLink, c.IonicLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial), "ionic1");
+            AddPlatform(phone, Ionic_2 || isIonic_2Installed, "Ionic 2", c.Ionic2Title, Ionic_2, c.JSIonic2SampleBrowser, c.Ionic2LocateOnDisk, string.Empty, false, c.Ionic2OnlineSamples, c.IonicReadMe_ReleaseNotesLink, c.IonicLink, c.JavaScriptWhatsNew, c.JavaScriptOnlineProducts, c.JavaScriptTDownloadTrial);
 
             // The window runs WPF Theme Studio, the sample creators and the Windows Phone 8.1 and
             // 8 samples from these slots.
@@ -65,11 +67,18 @@ namespace DashboardGeneratorUtility
             {
                 mvc.UtilityLink = Slot(c.EJMVCProjectCreatorLocateOnDisk, c.MVCProjectCreatorName, c.ExtensionTooltip);
             }
-            if (windowsPhone != null)
+            // Each Windows Phone slot is filled only when its sample browser is installed.
+            if (windowsPhone != null && WP81SL)
             {
                 windowsPhone.LocalSamples.Link.DisplayName = c.WP81SLLocalSamples;
                 windowsPhone.LocalSamples.Link.ToolTip = c.LocalWP81SLSamplesTooltip;
+            }
+            if (windowsPhone != null && WP81WinRT)
+            {
                 windowsPhone.LocalOlapSamples = Slot(c.WP81WinRTSampleBrowser, c.WP81WinRTLocalSamples, c.LocalWP81WinRTSamplesTooltip);
+            }
+            if (windowsPhone != null && WP8)
+            {
                 windowsPhone.UtilityLink = Slot(c.WP8SampleBrowser, c.WP8LocalSamples, c.LocalWP8SamplesTooltip);
             }
 
@@ -117,27 +126,20 @@ namespace DashboardGeneratorUtility
         }
 
         /// <summary>
-        /// Adds an installed platform to its edition with its title and links: its local samples
-        /// when they are installed, and always its samples on disk, its source (whose button shows
-        /// when the source is installed), online samples, documentation, read me, release notes,
-        /// what's new, product page and trial. Returns null, adding nothing, when the platform is
-        /// not installed.
+        /// Adds a platform to its edition. An installed one gets its title and links: its local
+        /// samples when they are installed, and always its samples on disk, its source (whose
+        /// button shows when the source is installed), online samples, documentation, read me,
+        /// release notes, what's new, product page and trial. One that is not installed gets no
+        /// title, samples or source, so the window shows it as not installed with its online
+        /// links. Returns the platform when it is installed and null when it is not.
         /// </summary>
         private Platform AddPlatform(Edition edition, bool installed, string name, string title, bool samples, string sampleBrowser, string locateOnDisk, string locateSource, bool isSource,
             string onlineSamples, string readMe, string releaseNotes, string whatsNew, string onlineProducts, string downloadTrial)
         {
-            if (!installed)
-            {
-                return null;
-            }
             Platform platform = new Platform
             {
                 Name = name,
-                Title = new Title { TitleName = title },
                 Links = new List<Link>(),
-                LocalSamples = samples ? Slot(sampleBrowser, constant.LocalSamples, constant.LocalSamplesTooltip) : null,
-                LocateOnDisk = Slot(locateOnDisk, constant.ExploreSamples, constant.ExploreSamples),
-                LocateSource = Slot(locateSource, constant.ExploreSource, constant.SourceCodeTooltip),
                 OnlineSamples = Slot(onlineSamples, constant.OnlineSamples, constant.OnlineSamplesTooltip),
                 OnlineDocumentation = Slot(constant.OnlineDocumentLocation, constant.OnlineDocument, constant.OnlineDocumentTooltip),
                 ReadMe = Slot(constant.ReadMeLocation + readMe, constant.ReadMeName, constant.ReadMeTooltip),
@@ -146,9 +148,29 @@ namespace DashboardGeneratorUtility
                 OnlineProducts = new UrlSlot { Link = onlineProducts },
                 DownloadTrial = new UrlSlot { Link = downloadTrial },
             };
-            platform.LocateSource.Link.CanSourceBtnVisible = isSource ? 1 : 0;
             edition.Platforms.Add(platform);
+            if (!installed)
+            {
+                return null;
+            }
+            platform.Title = new Title { TitleName = title };
+            platform.LocalSamples = samples ? Slot(sampleBrowser, constant.LocalSamples, constant.LocalSamplesTooltip) : null;
+            platform.LocateOnDisk = Slot(locateOnDisk, constant.ExploreSamples, constant.ExploreSamples);
+            platform.LocateSource = Slot(locateSource, constant.ExploreSource, constant.SourceCodeTooltip);
+            platform.LocateSource.Link.CanSourceBtnVisible = isSource ? 1 : 0;
             return platform;
+        }
+
+        /// <summary>
+        /// Gives an installed script platform's local samples the argument that tells the
+        /// JavaScript sample browser which samples to show, as the Platforms menu passes it.
+        /// </summary>
+        private static void Argument(Platform platform, string argument)
+        {
+            if (platform != null && platform.LocalSamples != null)
+            {
+                platform.LocalSamples.Link.Argument = argument;
+            }
         }
 
         private static Platform Tools(string name, params Link[] links)

@@ -29,8 +29,10 @@ namespace DashboardGeneratorUtility
             {
                 ////Generate Dashboard.xml during the build
                 DashboardFiller dashboardGen = new DashboardFiller();
-                // Written beside the executable, whatever the current directory is by now.
-                Common.ToXml(dashboardGen.dashboard, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Dashboard.xml", false);
+                // Written beside the executable, whatever the current directory is by now; a run
+                // that failed before it made a dashboard leaves the earlier one.
+                if (dashboardGen.dashboard != null)
+                    Common.ToXml(dashboardGen.dashboard, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Dashboard.xml", false);
             }  
 
             // The exit code follows only IsException: a missing InstallInfo.xml with no logged
