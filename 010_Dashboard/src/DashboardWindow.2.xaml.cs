@@ -305,7 +305,7 @@ namespace Dashboard
                         }
                         else if (dashBoard.SelectedEdition.SelectedPlatform.Name == "Silverlight")
                         {
-                            myFile = myFile + "/silverlight ";
+                            myFile = myFile + "/silverlight";
                         }
                         else if (dashBoard.SelectedEdition.SelectedPlatform.Name == "Windows Forms")
                         {
