@@ -7,7 +7,7 @@ namespace Tests
     /// </summary>
     public class InstallInfoLibraryTests
     {
-        private const string Read = "var v = Syncfusion.Install.Utils.EssentialStudio.CurrentVersion; print(string.Join(\"|\", v.VersionNumber, v.StudioPath, v.SamplesPath, v.Key[0] == null, "
+        private const string Read = "var v = Syncfusion.Install.Utils.EssentialStudio.CurrentVersion; print(string.Join(\"|\", v.VersionNumber, v.StudioPath, v.SamplesPath, string.Join(\",\", v.Key.Where(k => k != null)), "
             + "Syncfusion.Install.Utils.EssentialStudio.IsPlatformInstalled(Syncfusion.Install.Utils.PlatformsName.WPFBinaries), "
             + "Syncfusion.Install.Utils.EssentialStudio.IsPlatformInstalled(Syncfusion.Install.Utils.PlatformsName.ASPNETBinaries), "
             + "Syncfusion.Install.Utils.IDE.IsVS2013Update2OrGreaterInstalled, Syncfusion.Install.Utils.IDE.IsVS2015Installed, "
@@ -26,10 +26,12 @@ namespace Tests
             using (var machine = new Machine())
             {
                 string generator = InstallInfoGeneratorTests.MakeInstall(machine);
+                machine.SetKey(CustomActionTests.Suite + @"InstalledVersions\Keys", "KEYONE", CustomActionTests.Version, "KEYOLD", InstallInfoGeneratorTests.OldVersion);
+                machine.SetKey(@"HKCU\SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\Keys", "KEYTWO", CustomActionTests.Version);
                 string output;
                 machine.Run(generator + "InstallInfoGenerator.exe", out output, "True", "reinstall");
 
-                Assert.Equal(string.Join("|", CustomActionTests.Version, machine.Install, machine.Root + "samples/", "True", "True", "False", "True", "False", "True", "True"), ReadLibrary(machine));
+                Assert.Equal(string.Join("|", CustomActionTests.Version, machine.Install, machine.Root + "samples/", "KEYONE,KEYTWO", "True", "False", "True", "False", "True", "True"), ReadLibrary(machine));
             }
         }
 
@@ -38,7 +40,7 @@ namespace Tests
         {
             using (var machine = new Machine())
             {
-                Assert.Equal(string.Join("|", CustomActionTests.Version, string.Empty, string.Empty, "True", "False", "False", "False", "False", "False", "False"), ReadLibrary(machine));
+                Assert.Equal(string.Join("|", CustomActionTests.Version, string.Empty, string.Empty, string.Empty, "False", "False", "False", "False", "False", "False"), ReadLibrary(machine));
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using Microsoft.Win32;
 
 namespace Syncfusion.Install.Utils
 {
@@ -69,9 +70,9 @@ namespace Syncfusion.Install.Utils
         public string SamplesPath { get; private set; }
 
         /// <summary>
-        /// Gets the keys that InstallInfo.xml records for this version, in 1000 slots; unused
-        /// slots are null. They are read once, when first asked for, since callers index them
-        /// slot by slot.
+        /// Gets the unlock keys that the installer registered for this version, for the machine
+        /// and for the user, in 1000 slots; unused slots are null. They are read once, when first
+        /// asked for, since callers index them slot by slot.
         /// </summary>
         public string[] Key
         {
@@ -80,7 +81,8 @@ namespace Syncfusion.Install.Utils
                 if (this.key == null)
                 {
                     this.key = new string[1000];
-                    Machine.InstallInfo("//EssentialStudio[@Version='" + this.VersionNumber + "']/Keys").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Take(this.key.Length).ToArray().CopyTo(this.key, 0);
+                    string keys = Machine.Suite + @"InstalledVersions\Keys";
+                    Machine.NamesOf(Registry.LocalMachine, keys, this.VersionNumber).Concat(Machine.NamesOf(Registry.CurrentUser, keys, this.VersionNumber)).Take(this.key.Length).ToArray().CopyTo(this.key, 0);
                 }
 
                 return this.key;

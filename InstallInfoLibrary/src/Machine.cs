@@ -7,7 +7,7 @@ namespace Syncfusion.Install.Utils
 {
     /// <summary>
     /// Reads what the library reports: values that Windows and the installer keep under
-    /// HKEY_LOCAL_MACHINE, and InstallInfo.xml, which InstallInfoGenerator writes in the current
+    /// HKEY_LOCAL_MACHINE (and the user's unlock keys), and InstallInfo.xml, which InstallInfoGenerator writes in the current
     /// version's Utilities\InstallInfoGenerator folder.
     /// </summary>
     internal static class Machine
@@ -23,6 +23,18 @@ namespace Syncfusion.Install.Utils
             {
                 object value = registryKey == null ? null : registryKey.GetValue(name);
                 return value == null ? null : value.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Returns the names of the values of a key whose data is the given text, or none when the
+        /// key is missing.
+        /// </summary>
+        internal static string[] NamesOf(RegistryKey hive, string key, string data)
+        {
+            using (RegistryKey registryKey = hive.OpenSubKey(key))
+            {
+                return registryKey == null ? new string[0] : Array.FindAll(registryKey.GetValueNames(), name => data == Convert.ToString(registryKey.GetValue(name)));
             }
         }
 
