@@ -59,9 +59,13 @@ namespace Tests
             using (var machine = new Machine())
             {
                 string generator = machine.Deploy("InstallInfoGenerator", @"install\Utilities\InstallInfoGenerator");
-                File.Delete(generator + "InstallInfoTemplate.xml");
+                File.WriteAllText(generator + "InstallInfo.xml", "earlier");
 
                 string output;
+                Assert.Equal(1, machine.Run(generator + "InstallInfoGenerator.exe", out output));
+                Assert.Equal("earlier", File.ReadAllText(generator + "InstallInfo.xml"));
+
+                File.Delete(generator + "InstallInfoTemplate.xml");
                 Assert.Equal(1, machine.Run(generator + "InstallInfoGenerator.exe", out output, "false", "reinstall"));
 
                 Assert.Contains("InstallInfoTemplate.xml", output);

@@ -22,8 +22,10 @@ namespace InstallInfoGenerator
             string earlierLog = File.Exists("InstallInfo.log") ? File.ReadAllText("InstallInfo.log") : string.Empty;
             try
             {
+                // The arguments are read first, so a missing or bad one leaves the earlier file.
+                string minimalInstall = bool.Parse(args[0]).ToString();
                 File.Copy("InstallInfoTemplate.xml", "InstallInfo.xml", true);
-                new XMLParser().XMLParses("MinimalInstall", string.Empty, bool.Parse(args[0]).ToString());
+                new XMLParser().XMLParses("MinimalInstall", string.Empty, minimalInstall);
                 new Browser().Browsers();
                 new Devenv().IDE();
                 new ASPServer().GetASPServer();
