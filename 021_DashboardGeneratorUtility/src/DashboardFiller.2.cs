@@ -68,18 +68,21 @@ namespace DashboardGeneratorUtility
                 mvc.UtilityLink = Slot(c.EJMVCProjectCreatorLocateOnDisk, c.MVCProjectCreatorName, c.ExtensionTooltip);
             }
             // Each Windows Phone slot is filled only when its sample browser is installed.
-            if (windowsPhone != null && WP81SL)
+            if (windowsPhone != null)
             {
-                windowsPhone.LocalSamples.Link.DisplayName = c.WP81SLLocalSamples;
-                windowsPhone.LocalSamples.Link.ToolTip = c.LocalWP81SLSamplesTooltip;
-            }
-            if (windowsPhone != null && WP81WinRT)
-            {
-                windowsPhone.LocalOlapSamples = Slot(c.WP81WinRTSampleBrowser, c.WP81WinRTLocalSamples, c.LocalWP81WinRTSamplesTooltip);
-            }
-            if (windowsPhone != null && WP8)
-            {
-                windowsPhone.UtilityLink = Slot(c.WP8SampleBrowser, c.WP8LocalSamples, c.LocalWP8SamplesTooltip);
+                if (WP81SL)
+                {
+                    windowsPhone.LocalSamples.Link.DisplayName = c.WP81SLLocalSamples;
+                    windowsPhone.LocalSamples.Link.ToolTip = c.LocalWP81SLSamplesTooltip;
+                }
+                if (WP81WinRT)
+                {
+                    windowsPhone.LocalOlapSamples = Slot(c.WP81WinRTSampleBrowser, c.WP81WinRTLocalSamples, c.LocalWP81WinRTSamplesTooltip);
+                }
+                if (WP8)
+                {
+                    windowsPhone.UtilityLink = Slot(c.WP8SampleBrowser, c.WP8LocalSamples, c.LocalWP8SamplesTooltip);
+                }
             }
 
             AddEdition("Add-ons").Platforms.AddRange(new[]

@@ -7,8 +7,8 @@ namespace Syncfusion.Install.Utils
 {
     /// <summary>
     /// Reads what the library reports: values that Windows and the installer keep under
-    /// HKEY_LOCAL_MACHINE (and the user's unlock keys), and InstallInfo.xml, which InstallInfoGenerator writes in the current
-    /// version's Utilities\InstallInfoGenerator folder.
+    /// HKEY_LOCAL_MACHINE (and the user's unlock keys), and InstallInfo.xml, which
+    /// InstallInfoGenerator writes in the current version's Utilities\InstallInfoGenerator folder.
     /// </summary>
     internal static class Machine
     {
