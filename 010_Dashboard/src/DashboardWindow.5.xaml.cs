@@ -54,7 +54,7 @@ namespace Dashboard
 
         /// <summary>
         /// Makes sure InstallInfo.xml and Dashboard.xml exist, loads Dashboard.xml into the dashboard
-        /// that the menus and the platform screen read, and builds the menus.
+        /// that the menus and the platform screen read, checks for a source key, and builds the menus.
         /// </summary>
         public DashboardWindow()
         {
@@ -74,9 +74,9 @@ namespace Dashboard
                     dashBoard = (DashBoard)new XmlSerializer(typeof(DashBoard)).Deserialize(reader);
                 }
                 editionList.ItemsSource = dashBoard.EditionCollection.Take(3);
+                CheckForSourceKey();
                 CreateMenus();
             }
-            CheckForSourceKey();
             checkIstalledEdition();
         }
 
