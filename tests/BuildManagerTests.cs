@@ -128,6 +128,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ForFramework451WithoutTheBuildTools12KeyTheFramework4ToolBuilds()
+        {
+            using (var machine = new Machine())
+            {
+                string console = MakeStudio(machine);
+                machine.SetKey(@"HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full", "Version", "4.5.51209");
+                Product(machine, "Base", "Shared.Base", null, "namespace Shared { public class Thing { } }", "2013");
+                Product(machine, "Windows", "Grid.Windows", "Shared.Base", "namespace Grid { public class Table : Shared.Thing { } }", "2013");
+
+                Build(machine, console, "Grid", "Windows", framework: "4.5.1");
+
+                Assert.True(File.Exists(machine.Install + "UserAssemblies/" + CustomActionTests.Version + "/4.5.1/Release/Syncfusion.Grid.Windows.dll"));
+            }
+        }
+
+        [Fact]
         public void PrebuiltModeBuildsTheProductAndCopiesItsPrecompiledDependency()
         {
             using (var machine = new Machine())
@@ -177,6 +193,9 @@ namespace Tests
                 Assert.Contains("IndexOutOfRangeException", output);
                 Assert.Contains("Error Details : Index was outside the bounds of the array.", File.ReadAllText(machine.Root + "BuildManager.log"));
                 Assert.False(Directory.Exists(machine.Install + "Windows/Grid.Windows/bin"));
+
+                machine.Run(console, out output);
+                Assert.DoesNotContain("Unhandled Exception", output);
             }
         }
     }

@@ -165,7 +165,9 @@ namespace BuildManagerConsole
                         // missing or not a string gives null, and callers that concatenate onto
                         // ESStudioPath then treat the result as a relative path.
                         path = regPath.GetValue(string.Empty) as string;
+                        regPath.Close();
                     }
+                    regkey.Close();
                 }
             }
             catch (Exception ex)
@@ -182,9 +184,6 @@ namespace BuildManagerConsole
                     File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
                 }
             }
-            // The path field is shared with Silverlight3Reference and Silverlight4Reference. If
-            // either of those ran earlier, a failed registry lookup here returns their SDK path
-            // instead of the studio path.
             return path;
         }
         #endregion
@@ -222,11 +221,9 @@ namespace BuildManagerConsole
             }
             if (frameworkVersion == "4.5.1")
             {
-                // OpenSubKey returns null when the 12.0 key is absent, so GetValue throws here.
-                // Unlike the other methods, this one has no catch block, so the exception reaches
-                // the caller. If the value itself is missing, the result is just "MSBuild.exe",
-                // which is never null, so the null test below always passes.
-                string Msbuild = (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSBuild\12.0").GetValue("MSBuildOverrideTasksPath") as string) + "MSBuild.exe";
+                // The override folder is null when the 12.0 key or its value is absent, and the
+                // 12.0 tool is then not chosen.
+                string Msbuild = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSBuild\12.0")?.GetValue("MSBuildOverrideTasksPath") as string;
                 ArrayList installedProducts = new ArrayList();
                 ProductList products = new ProductList();
                 foreach (ProductInfo product in products.products)
@@ -249,7 +246,7 @@ namespace BuildManagerConsole
                         // uses exact equality instead.
                         if (platform.ToLower().Contains("universal") || platform.ToLower().Contains("windowsphone"))
                         {
-                            return Msbuild;
+                            return Msbuild + "MSBuild.exe";
                         }
                     }
                 }
@@ -258,9 +255,8 @@ namespace BuildManagerConsole
             }
             if (frameworkVersion == "4.6")
             {
-                // The same lookup is done against the 14.0 key, with the same throw when the key
-                // is missing.
-                string Msbuild = (Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSBuild\14.0").GetValue("MSBuildOverrideTasksPath") as string) + "MSBuild.exe";
+                // The same lookup is done against the 14.0 key.
+                string Msbuild = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\MSBuild\14.0")?.GetValue("MSBuildOverrideTasksPath") as string;
                 ArrayList installedProducts = new ArrayList();
                 ProductList products = new ProductList();
                 foreach (ProductInfo product in products.products)
@@ -277,7 +273,7 @@ namespace BuildManagerConsole
                     {
                         if (platform.ToLower().Equals("universal") || platform.ToLower().Equals("universalwindows"))
                         {
-                            return Msbuild;
+                            return Msbuild + "MSBuild.exe";
                         }
                     }
                 }
@@ -852,12 +848,16 @@ namespace BuildManagerConsole
         /// <returns> Return Silverlight 3 reference assemblies</returns>
         internal string Silverlight3Reference()
         {
+            // The SDK path is kept apart from the studio path that StudioPath keeps in path.
+            string referencePath = string.Empty;
             try
             {
                 string subkey = @"SOFTWARE\Microsoft\Microsoft SDKs\Silverlight\v3.0\ReferenceAssemblies";
-                RegistryKey regkey = Registry.LocalMachine.OpenSubKey(subkey);
-                if (regkey != null)
-                    path = regkey.GetValue("SLRuntimeInstallPath") as string;
+                using (RegistryKey regkey = Registry.LocalMachine.OpenSubKey(subkey))
+                {
+                    if (regkey != null)
+                        referencePath = regkey.GetValue("SLRuntimeInstallPath") as string;
+                }
             }
             catch (Exception ex)
             {
@@ -870,7 +870,7 @@ namespace BuildManagerConsole
                     File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
                 }
             }
-            return path;
+            return referencePath;
         }
 
         /// <summary>
@@ -879,12 +879,16 @@ namespace BuildManagerConsole
         /// <returns> Return Silverlight 4 reference assemblies</returns>
         internal string Silverlight4Reference()
         {
+            // The SDK path is kept apart from the studio path that StudioPath keeps in path.
+            string referencePath = string.Empty;
             try
             {
                 string subkey = @"SOFTWARE\Microsoft\Microsoft SDKs\Silverlight\v4.0\ReferenceAssemblies";
-                RegistryKey regkey = Registry.LocalMachine.OpenSubKey(subkey);
-                if (regkey != null)
-                    path = regkey.GetValue("SLRuntimeInstallPath") as string;
+                using (RegistryKey regkey = Registry.LocalMachine.OpenSubKey(subkey))
+                {
+                    if (regkey != null)
+                        referencePath = regkey.GetValue("SLRuntimeInstallPath") as string;
+                }
             }
             catch (Exception ex)
             {
@@ -897,7 +901,7 @@ namespace BuildManagerConsole
                     File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
                 }
             }
-            return path;
+            return referencePath;
         }
 
         /// <summary>

@@ -632,7 +632,7 @@ namespace BuildManagerConsole
                                             {
                                                 string registrypath = "SOFTWARE\\Microsoft\\Microsoft SDKs\\Windows";
                                                 RegistryKey folderpath = Registry.LocalMachine.OpenSubKey(registrypath);
-                                                string[] subkeys = folderpath.GetSubKeyNames();
+                                                string[] subkeys = folderpath?.GetSubKeyNames();
                                                 string installedFolderPath = string.Empty;
                                                 if (folderpath != null)
                                                 {
@@ -678,13 +678,14 @@ namespace BuildManagerConsole
                                                 string tempKey = strongNameKey.Insert((strongNameKey.Length - 4), "1");
                                                 // The first sn run (-p) extracts the public key from
                                                 // the key pair into the temporary file. The second
-                                                // run (-tp) reads that file back, so it only works
+                                                // run (-tp) reads that file back, so it starts only
                                                 // once the first run has written the file.
                                                 process.Arguments = "-p \"" + strongNameKey + "\" \"" + tempKey + "\"";
-                                                Process p = Process.Start(process);
+                                                using (Process extract = Process.Start(process))
+                                                    extract.WaitForExit();
 
                                                 process.Arguments = "-tp \"" + tempKey + "\"";
-                                                p = Process.Start(process);
+                                                Process p = Process.Start(process);
 
                                                 p.WaitForExit();
                                                 using (StreamReader SN_output = p.StandardOutput)
@@ -1015,6 +1016,7 @@ namespace BuildManagerConsole
                     {
                         sw = File.CreateText(backupSrcPath);
                     }
+                    using (sw)
                     using (StreamReader sr = new StreamReader(tempPath, System.Text.Encoding.Default))
                     {
                         while ((assemblyInfoLine = sr.ReadLine()) != null)
@@ -1039,9 +1041,8 @@ namespace BuildManagerConsole
                             }
                             assemblyBuilder.Append(assemblyInfoLine).AppendLine();
                         }
+                        sw.WriteLine(assemblyBuilder.ToString());
                     }
-                    sw.WriteLine(assemblyBuilder.ToString());
-                    sw.Close();
                     Regex rex = new Regex(@"\r\n");
                     // The collected key may contain CR/LF from the sn output. It must be one line,
                     // because it is spliced into a single attribute string.
@@ -1889,7 +1890,7 @@ namespace BuildManagerConsole
         {
             string registrypath = "SOFTWARE\\Microsoft\\Microsoft SDKs\\Windows";
             RegistryKey folderpath = Registry.LocalMachine.OpenSubKey(registrypath);
-            string[] subkeys = folderpath.GetSubKeyNames();
+            string[] subkeys = folderpath?.GetSubKeyNames();
             string installedFolderPath = string.Empty;
             if (folderpath != null)
             {
@@ -1912,10 +1913,11 @@ namespace BuildManagerConsole
             // "key.snk" becomes "key1.snk". The temporary file is deleted at the end.
             string tempKey = strongNameKey.Insert((strongNameKey.Length - 4), "1");
             process.Arguments = "-p \"" + strongNameKey + "\" \"" + tempKey + "\"";
-            Process p = Process.Start(process);
+            using (Process extract = Process.Start(process))
+                extract.WaitForExit();
 
             process.Arguments = "-tp \"" + tempKey + "\"";
-            p = Process.Start(process);
+            Process p = Process.Start(process);
             
             p.WaitForExit();
             using (StreamReader SN_output = p.StandardOutput)
@@ -1974,7 +1976,10 @@ namespace BuildManagerConsole
             }
             catch (Exception e)
             {
-
+                if (File.Exists("BuildManager.log"))
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                else
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
             }
         }
 
@@ -2025,7 +2030,10 @@ namespace BuildManagerConsole
             }
             catch (Exception e)
             {
-
+                if (File.Exists("BuildManager.log"))
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                else
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
             }
         }
 

@@ -15,12 +15,15 @@ namespace BuildManagerConsole
         {
             string logfilepath = string.Empty;
             arg = new Arguments(args);
+            // With fewer arguments than the positional tests below read, the parser has already
+            // printed and logged the error, and there is nothing to build.
+            if (args.Length < 3)
+                return;
             Application api = new Application();
 
             bool skipBuild = false;
             // The build is skipped only when every nested test below holds. args[0] is matched as
-            // the framework, args[1] as the product and args[2] as the platform, so at least two
-            // arguments must be given and the deeper tests also read the third.
+            // the framework, args[1] as the product and args[2] as the platform.
             if (args[0].Contains("4.6") || args[0].Contains("4.5.1") || args[0].Contains("4.5") || args[0].Contains("3.5") || args[1].ToLower().Contains("dll.design"))
             {
                 if ((!args[0].Contains("4.5") && !args[0].Contains("4.5.1")) || (args[1].ToLower().Contains("silverlight") && !args[1].ToLower().Contains("wpsilverlight")) || (args[1].ToLower().Contains("theming") || args[1].ToLower().Contains("dll.design")))
@@ -241,9 +244,9 @@ namespace BuildManagerConsole
             path = api.StudioPath();
             string[] Files = System.IO.Directory.GetFiles(path, "*.csproj", SearchOption.AllDirectories);
 
-            try
+            foreach (string File in Files)
             {
-                foreach (string File in Files)
+                try
                 {
                     string filePath = File;
                     string fileText = System.IO.File.ReadAllText(filePath);
@@ -291,9 +294,15 @@ namespace BuildManagerConsole
                         System.IO.File.WriteAllText(filePath, newText);
                     }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception e)
+                {
+                    // A file that cannot be read or written is logged and skipped, so the other
+                    // project files are still rewritten.
+                    if (System.IO.File.Exists("BuildManager.log"))
+                        System.IO.File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    else
+                        System.IO.File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                }
             }
 
 
@@ -655,6 +664,7 @@ namespace BuildManagerConsole
                 if (keyserver != null)
                 {
                     path = (string)keyserver.GetValue("All Assemblies In");
+                    keyserver.Close();
                     if (path != null && path != string.Empty)
                     {
                         // Only framework 4.0 with the Silverlight 4 SDK, or 3.5 with the

@@ -46,7 +46,9 @@ namespace BuildManagerWindows
                 {
                     // Reads the key's default (unnamed) value; any non-string value yields null.
                     path = versionKey.GetValue("") as string;
+                    versionKey.Close();
                 }
+                studioKey.Close();
             }
             return path;
         }
