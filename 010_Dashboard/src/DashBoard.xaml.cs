@@ -958,10 +958,10 @@ namespace Dashboard
                                     if (menuhead == "Assembly Manager")
                                     {
                                         // For Assembly Manager and Multi-Target Manager, the
-                                        // current directory is saved first. The tool starts from
-                                        // its own folder, and the saved directory is restored
-                                        // right after the start.
-                                        string CurrentDir = Directory.GetCurrentDirectory();
+                                        // tool starts from its own folder, and the dashboard's
+                                        // folder is restored right after the start (the current
+                                        // directory has already moved to the tool's folder above).
+                                        string CurrentDir = dashboardDirectory;
                                         if (link.CreateNoWindow)
                                         {
                                             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
@@ -977,7 +977,7 @@ namespace Dashboard
                                     }
                                     else if (menuhead == "Multi-Target Manager")
                                     {
-                                        string CurrentDir = Directory.GetCurrentDirectory();
+                                        string CurrentDir = dashboardDirectory;
                                         if (link.CreateNoWindow)
                                         {
                                             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;

@@ -420,8 +420,8 @@ namespace Dashboard
             // The relative file name resolves against the process's current working directory, not
             // the executable's folder. A missing file throws FileNotFoundException before any tab
             // is filled.
-            TextReader myFileStream = new StreamReader("Dashboard.xml");
-            tabDashBoard = (DashBoard)mySerializer.Deserialize(myFileStream);
+            using (TextReader myFileStream = new StreamReader("Dashboard.xml"))
+                tabDashBoard = (DashBoard)mySerializer.Deserialize(myFileStream);
             // The three removals run from the highest index down, so each RemoveAt still hits an
             // entry from the file's original order. Dashboard.xml must hold at least three
             // editions ahead of the tab editions, or RemoveAt throws ArgumentOutOfRangeException.

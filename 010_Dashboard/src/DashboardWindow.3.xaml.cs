@@ -579,17 +579,17 @@ namespace Dashboard
         private void OnlineSamplesBtn_Click(object sender, RoutedEventArgs e)
         {
             Process p = new Process();
-            // The platform's online link is used only for these three edition names; for any other
-            // edition the FileName is left unset.
+            // The platform's online link is opened only for these three edition names; for any
+            // other edition nothing is started.
             if (this.dashBoard.SelectedEdition.Name == "WEB" || this.dashBoard.SelectedEdition.Name == "DESKTOP" || this.dashBoard.SelectedEdition.Name == "PHONE AND TABLET")
             {
                 p.StartInfo.FileName = this.dashBoard.SelectedEdition.SelectedPlatform.OnlineProducts.Link;
-            }
 
-            // Opening a link through the shell with a hidden style shows only the handler
-            // application, such as the browser.
-            p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            p.Start();
+                // Opening a link through the shell with a hidden style shows only the handler
+                // application, such as the browser.
+                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                p.Start();
+            }
         }
 
         /// <summary>
@@ -642,6 +642,7 @@ namespace Dashboard
                     // Blocks the UI thread until the generator finishes, so the restart message
                     // appears only after the check completes.
                     p.WaitForExit();
+                    p.Dispose();
                     // The refreshed list is not reloaded here; a restart is needed to see it.
                     MessageBoxShow("Please restart the dashboard to refresh the currently installed recommended software list.", "Syncfusion Control Panel");
                 }

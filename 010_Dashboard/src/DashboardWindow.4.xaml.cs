@@ -70,7 +70,7 @@ namespace Dashboard
                     {
                         CheckUpdateService service = new CheckUpdateService();
                         string[] assemblyrevision = Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber.Split('.');
-                        string[] productrevision = null;
+                        string[] productrevision = new string[0];
                         bool newVersionShown = false;
                         // Without a connection, the service is not queried and Collection keeps
                         // whatever value it already had.
@@ -278,6 +278,7 @@ namespace Dashboard
                         // This blocks the UI thread until the tool exits.
                         process.WaitForExit();
                         int exitCode = process.ExitCode;
+                        process.Dispose();
 
                         Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
@@ -353,6 +354,7 @@ namespace Dashboard
                         process.Start();
                         process.WaitForExit();
                         int exitCode = process.ExitCode;
+                        process.Dispose();
 
                         Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 

@@ -804,9 +804,9 @@ namespace Dashboard
                             menuItem.Items.Add(runOnlineSamplesSubMenuitem);
                         }
 
-                        // LightSwitch, JavaScript and Xamarin get "Explore Samples" even without
-                        // LocalSamples, as long as LocateOnDisk is present.
-                        if (platform.LocalSamples != null || ((platform.Name == "LightSwitch" || platform.Name == "JavaScript" || platform.Name == "Xamarin") && platform.LocateOnDisk != null))
+                        // "Explore Samples" needs LocateOnDisk. LightSwitch, JavaScript and Xamarin
+                        // get it even without LocalSamples.
+                        if ((platform.LocalSamples != null || platform.Name == "LightSwitch" || platform.Name == "JavaScript" || platform.Name == "Xamarin") && platform.LocateOnDisk != null)
                         {
                             DashBoardGenerator.Link locateOnDisklink = platform.LocateOnDisk.Link;
                             MenuItem locateOnDiskToolNameSubMenuitem = new MenuItem()

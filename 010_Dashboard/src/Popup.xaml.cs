@@ -635,7 +635,9 @@ namespace Dashboard
                     slSQLFWCtLB.Visibility = Visibility.Visible;
                     aspSQLLB.Visibility = Visibility.Visible;
                     wpfSQLFWCtLB.Visibility = Visibility.Visible;
-                    popUpWindow.Height += 25;
+                    // The window grows only when the selected platform's panel shows the label.
+                    if (aspPanel.Visibility == Visibility.Visible || wpfPanel.Visibility == Visibility.Visible || slPanel.Visibility == Visibility.Visible)
+                        popUpWindow.Height += 25;
                 }
             }
             catch (Exception ex)
@@ -664,6 +666,7 @@ namespace Dashboard
             wpPanel.Visibility = Visibility.Collapsed;
             aspPanel.Visibility = Visibility.Collapsed;
             mvcPanel.Visibility = Visibility.Collapsed;
+            mvcCorePanel.Visibility = Visibility.Collapsed;
             wfPanel.Visibility = Visibility.Collapsed;
             wpfPanel.Visibility = Visibility.Collapsed;
             slPanel.Visibility = Visibility.Collapsed;
@@ -711,6 +714,7 @@ namespace Dashboard
                     // This blocks the UI thread until the generator exits, so the dashboard does
                     // not respond during the rescan.
                     p.WaitForExit();
+                    p.Dispose();
                     MessageBoxShow("Please restart the dashboard to refresh the currently installed recommended software list.", "Syncfusion Control Panel");
                 }
                 // The project update has its own try, so a failure in it is logged on its own and
