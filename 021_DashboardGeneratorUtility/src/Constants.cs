@@ -923,7 +923,7 @@ namespace DashboardGeneratorUtility
                 LightSwitchDownloadTrial = "http://www.syncfusion.com/downloads/lightswitch"; ;
                 EJMVCDownloadTrial = "http://www.syncfusion.com/downloads/aspnetmvc"; ;
                 EJWEBDownloadTrial = "http://www.syncfusion.com/downloads/aspnet";
-                UniversalDownloadTrail = "http://www.syncfusion.com/downloads/unviversal"; ;
+                UniversalDownloadTrail = "http://www.syncfusion.com/downloads/universal"; ;
                 UWPDownloadTrail = "http://www.syncfusion.com/downloads/universalwindows"; ;
                 XamarinDownloadTrail = "http://www.syncfusion.com/downloads/xamarin"; ;
                 AndroidDownloadTrail = "http://www.syncfusion.com/downloads/android"; ;
@@ -1258,15 +1258,17 @@ namespace DashboardGeneratorUtility
         {
             // The key is read from HKEY_LOCAL_MACHINE and named by the current suite version. If
             // it is missing, the result is string.Empty.
-            if (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\SamplesFolder\" + EssentialStudio.CurrentVersion.VersionNumber, false) != null)
+            Microsoft.Win32.RegistryKey samplesFolder = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\SamplesFolder\" + EssentialStudio.CurrentVersion.VersionNumber, false);
+            if (samplesFolder != null)
             {
-                string LSHTMLPath = (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\SamplesFolder\" + EssentialStudio.CurrentVersion.VersionNumber, false).GetValue("LightSwitch HTML") as string);
+                string LSHTMLPath = (samplesFolder.GetValue("LightSwitch HTML") as string);
                 // The HTML client samples are preferred, and the Silverlight client path is tried
                 // only when the HTML value is missing or not a string.
                 if (LSHTMLPath == null)
                 {
-                    LSHTMLPath = (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\SamplesFolder\" + EssentialStudio.CurrentVersion.VersionNumber, false).GetValue("LightSwitch Silverlight") as string);
+                    LSHTMLPath = (samplesFolder.GetValue("LightSwitch Silverlight") as string);
                 }
+                samplesFolder.Close();
                 // This returns null if neither value exists as a string. Callers test with
                 // string.IsNullOrEmpty for that reason.
                 return LSHTMLPath;

@@ -342,6 +342,7 @@ namespace DashboardGeneratorUtility
                                 LocalMachineKey = LocalMachineKey + Key + ",";
                             }
                         }
+                        InstalledVersions.Close();
 
                 }
 

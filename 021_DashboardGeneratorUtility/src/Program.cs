@@ -88,6 +88,7 @@ namespace DashboardGeneratorUtility
                         logContent = process.StandardOutput.ReadToEnd();
                         process.WaitForExit();
                         exitCode = process.ExitCode;
+                        process.Dispose();
                         // Restored to this executable's folder, so the relative log path below
                         // lands beside it.
                         Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
