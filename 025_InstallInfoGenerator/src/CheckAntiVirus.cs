@@ -61,8 +61,8 @@ namespace InstallInfoGenerator
                             // a comma, for example "A 1.0, B 2.3".
                             if (!string.IsNullOrEmpty(AntiVirusProduct))
                             {
-                                displayName = managementObject["displayName"].ToString();
-                                pathToSignedProductExe = managementObject["pathToSignedProductExe"].ToString();
+                                displayName = Convert.ToString(managementObject["displayName"]);
+                                pathToSignedProductExe = Convert.ToString(managementObject["pathToSignedProductExe"]);
                                 // A null version gives a name with a trailing space. Errors in
                                 // this block and in the outer one are swallowed without logging or
                                 // setting the flag.
@@ -72,8 +72,8 @@ namespace InstallInfoGenerator
                             }
                             else
                             {
-                                AntiVirusProduct = managementObject["displayName"].ToString();
-                                pathToSignedProductExe = managementObject["pathToSignedProductExe"].ToString();
+                                AntiVirusProduct = Convert.ToString(managementObject["displayName"]);
+                                pathToSignedProductExe = Convert.ToString(managementObject["pathToSignedProductExe"]);
                                 AntiVirusVersion = GetAntiVirusVersion(pathToSignedProductExe);
                                 AntiVirusProduct = AntiVirusProduct + " " + AntiVirusVersion;
                             }

@@ -32,6 +32,7 @@ namespace InstallInfoGenerator
                 {
                     // An empty name reads the key's default value.
                     samplesFolder = (string)key.GetValue("");
+                    key.Close();
                     if (samplesFolder != null)
                     {
                         if (Directory.Exists(Path.Combine(samplesFolder, "Silverlight\\SilverlightSampleBrowser.Web")) && File.Exists("InstallInfo.xml"))

@@ -323,14 +323,13 @@ namespace InstallInfoGenerator
             // is compared with the thresholds.
             if (key != null)
             {
-                try
+                string[] subKeys = key.GetSubKeyNames();
+                foreach (string subKeyName in subKeys)
                 {
-                    // Any exception inside this try ends the whole 2013 scan silently, and no
-                    // later subkey is examined. Examples are a subkey that fails to open, a
-                    // missing PackageName or PackageVersion, or a version part that is not an
-                    // integer. Fields that were already set keep their values.
-                    string[] subKeys = key.GetSubKeyNames();
-                    foreach (string subKeyName in subKeys)
+                    // An exception inside this try skips only this subkey. Examples are a subkey
+                    // that fails to open, a missing PackageName or PackageVersion, or a version
+                    // part that is not an integer. Fields that were already set keep their values.
+                    try
                     {
                         if (subKeyName != null)
                         {
@@ -379,22 +378,22 @@ namespace InstallInfoGenerator
                             }
                         }
                     }
-                }
-                catch (Exception)
-                {
+                    catch (Exception)
+                    {
+                    }
                 }
             }
 
             //To know Visual Studio 2012 Updates installed or not
             key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Updates\Microsoft Visual Studio 2012\");
             // The 2012 scan follows the same rules as the 2013 scan: name filter, dotted parts,
-            // thresholds from highest to lowest, and one try around the whole loop.
+            // thresholds from highest to lowest, and one try around each subkey.
             if (key != null)
             {
-                try
+                string[] subKeys = key.GetSubKeyNames();
+                foreach (string subKeyName in subKeys)
                 {
-                    string[] subKeys = key.GetSubKeyNames();
-                    foreach (string subKeyName in subKeys)
+                    try
                     {
                         if (subKeyName != null)
                         {
@@ -428,9 +427,9 @@ namespace InstallInfoGenerator
                             }
                         }
                     }
-                }
-                catch (Exception)
-                {
+                    catch (Exception)
+                    {
+                    }
                 }
             }
 
@@ -441,10 +440,10 @@ namespace InstallInfoGenerator
             // Update3.
             if (key != null)
             {
-                try
+                string[] subKeys = key.GetSubKeyNames();
+                foreach (string subKeyName in subKeys)
                 {
-                    string[] subKeys = key.GetSubKeyNames();
-                    foreach (string subKeyName in subKeys)
+                    try
                     {
                         if (subKeyName != null)
                         {
@@ -464,9 +463,9 @@ namespace InstallInfoGenerator
                             }
                         }
                     }
-                }
-                catch (Exception)
-                {
+                    catch (Exception)
+                    {
+                    }
                 }
             }
             // The second pass looks for parts of 25425 or higher. It uses the same name filter and
@@ -474,10 +473,10 @@ namespace InstallInfoGenerator
             key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Updates\Microsoft Visual Studio 2015\");
             if (key != null)
             {
-                try
+                string[] subKeys = key.GetSubKeyNames();
+                foreach (string subKeyName in subKeys)
                 {
-                    string[] subKeys = key.GetSubKeyNames();
-                    foreach (string subKeyName in subKeys)
+                    try
                     {
                         if (subKeyName != null)
                         {
@@ -494,9 +493,9 @@ namespace InstallInfoGenerator
                             }
                         }
                     }
-                }
-                catch (Exception)
-                {
+                    catch (Exception)
+                    {
+                    }
                 }
             }
 

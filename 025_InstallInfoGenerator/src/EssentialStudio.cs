@@ -58,8 +58,7 @@ namespace InstallInfoGenerator
                         path = versionKey.GetValue("") as string;
                         isstudioLocation = path;
                         // platforms collects every non-empty value name except BootstrapperPath,
-                        // separated by commas. The trailing comma is dropped only when the last
-                        // value name is included.
+                        // separated by commas, and the trailing comma is dropped after the loop.
                         foreach (string value in versionKey.GetValueNames())
                         {
                             index++;
@@ -109,9 +108,12 @@ namespace InstallInfoGenerator
                                 }
                             }
                         }
+                        versionKey.Close();
+                        platforms = platforms.TrimEnd(',');
                         XMLParseInstalled(installedVersion, "InstalledPath", isstudioLocation, platforms, keys);
                     }
                 }
+                key.Close();
             }
         }
 
@@ -127,6 +129,7 @@ namespace InstallInfoGenerator
                     issampleLocation = null;
                     versionKey = Registry.LocalMachine.OpenSubKey(sampleLocation + "\\" + installedVersion);
                     path = versionKey.GetValue("") as string;
+                    versionKey.Close();
                     if (!string.IsNullOrEmpty(path))
                     {
                         issampleLocation = path;
@@ -136,6 +139,7 @@ namespace InstallInfoGenerator
                     // GetElementsByTagName.
                     checkSiblingNode++;
                 }
+                key.Close();
             }
         }
 
@@ -155,8 +159,8 @@ namespace InstallInfoGenerator
                 // checkSiblingNode is incremented only in SamplesLocation, so it stays 0
                 // throughout InstallLocation.
                 XmlNode node1 = doc.GetElementsByTagName(root)[checkSiblingNode];
-                // After this loop, verionsInstalled holds the Version of the last child only, so
-                // only the last entry is compared with the version.
+                // The loop stops at an entry that already holds this version, which then gets the
+                // path below; otherwise verionsInstalled holds the Version of the last child.
                 foreach (XmlNode info1 in xml[0].ChildNodes)
                 {
                     if (node1 != null)
@@ -165,6 +169,11 @@ namespace InstallInfoGenerator
                         reader.Read();
                         verionsInstalled = reader.GetAttribute("Version");
                         reader.Close();
+                        if (verionsInstalled == version)
+                        {
+                            node1 = info1;
+                            break;
+                        }
                     }
                 }
                 if (verionsInstalled != version)
@@ -182,8 +191,7 @@ namespace InstallInfoGenerator
                     element = doc.CreateElement("InstalledPlatforms");
                     element.InnerText = element.InnerText + installPlatform.Trim(',');
                     member.AppendChild(element);
-                    // SamplePath is created last and left empty so that XMLParseSample can fill it
-                    // through LastChild.
+                    // SamplePath is left empty so that XMLParseSample can fill it.
                     element = doc.CreateElement("SamplePath");
                     element.InnerText = "";
                     member.AppendChild(element);
@@ -224,8 +232,8 @@ namespace InstallInfoGenerator
                         reader.Close();
                         if (verionsInstalled == version)
                         {
-                            // LastChild is SamplePath only for entries built by XMLParseInstalled.
-                            info1.LastChild.InnerText = path;
+                            // Entries made by either parse method hold a SamplePath element.
+                            info1[PathType].InnerText = path;
                             issample = false;
                         }
                     }
