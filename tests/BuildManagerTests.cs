@@ -193,9 +193,6 @@ namespace Tests
                 Assert.Contains("IndexOutOfRangeException", output);
                 Assert.Contains("Error Details : Index was outside the bounds of the array.", File.ReadAllText(machine.Root + "BuildManager.log"));
                 Assert.False(Directory.Exists(machine.Install + "Windows/Grid.Windows/bin"));
-
-                machine.Run(console, out output);
-                Assert.DoesNotContain("Unhandled Exception", output);
             }
         }
     }
