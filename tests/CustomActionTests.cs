@@ -100,6 +100,20 @@ namespace Tests
         }
 
         [Fact]
+        public void WithoutTheExtractorTheArchiveIsKept()
+        {
+            using (var machine = new Machine())
+            {
+                string samples = machine.Folder("samples");
+                File.WriteAllText(samples + "WindowsSamples.zip", string.Empty);
+
+                machine.RunAction("ExtractZipFilesBasedOnFeature", "ExtractZipFiles", "PROGRAMINSTALLEDPATH=" + machine.Install, "SAMPLESPATH=" + samples, "TempFolder=" + machine.Folder("temp"), "ADDLOCAL=Windows");
+
+                Assert.True(File.Exists(samples + "WindowsSamples.zip"));
+            }
+        }
+
+        [Fact]
         public void RemovingAVersionStartsTheAssemblyManager()
         {
             using (var machine = new Machine())

@@ -52,6 +52,7 @@ namespace Syncfusion.ProductWiseCheck
                     // Blocks the custom action until the tool ends, with no timeout.
                     dashboard_Process.WaitForExit();
                     exitCode = dashboard_Process.ExitCode;
+                    dashboard_Process.Dispose();
                     // Only exit code 1 counts as failure; any other nonzero code is treated as
                     // success.
                     if (exitCode == 1)
@@ -92,6 +93,7 @@ namespace Syncfusion.ProductWiseCheck
                     }
 
                     exitCode2 = dashboard_Process.ExitCode;
+                    dashboard_Process.Dispose();
                     if (exitCode2 == 1)
                     {
                         isExecutedSuccessfully = false;

@@ -100,7 +100,9 @@ namespace ExtractZipFilesBasedOnFeature
                                         subPath += tokens[n] + "\\";
                                     }
 
-                                    ExtractFiles(fileList[m].FileName, path, fileList[m].ExtractionPath, subPath);
+                                    // An archive that was not extracted is kept.
+                                    if (!ExtractFiles(fileList[m].FileName, path, fileList[m].ExtractionPath, subPath))
+                                        continue;
 
                                     // Delete the zip file after extraction.
                                     try
@@ -147,7 +149,7 @@ namespace ExtractZipFilesBasedOnFeature
             session.Message(InstallMessage.Progress, record);
         }
 
-        public static void ExtractFiles(String zipFileName, String syncfusionPath, String productPath, String sourcePath)
+        public static bool ExtractFiles(String zipFileName, String syncfusionPath, String productPath, String sourcePath)
         {
             try
             {
@@ -168,10 +170,11 @@ namespace ExtractZipFilesBasedOnFeature
                 // Waiting for the tool to exit matters because the caller deletes the archive
                 // right after this returns.
                 process.WaitForExit();
+                return process.ExitCode == 0;
             }
             catch (Exception)
             {
-
+                return false;
             }
         }
 
@@ -257,6 +260,7 @@ namespace ExtractZipFilesBasedOnFeature
                         break;
                 }
             }
+            xmlReader.Close();
         }
     }
 }

@@ -28,6 +28,7 @@ namespace Syncfusion.AssemblyManagerRemoveVersion
             // Uninstall continues only after removal finishes; the exit code is ignored and
             // Success is always returned.
             p.WaitForExit();
+            p.Dispose();
             return ActionResult.Success;
         }
     }

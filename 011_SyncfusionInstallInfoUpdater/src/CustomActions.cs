@@ -53,6 +53,7 @@ namespace Syncfusion.InstallInfoUpdater
                     // Blocks setup until the generator exits, with no timeout.
                     process.WaitForExit();
                     exitCode = process.ExitCode;                    
+                    process.Dispose();
                     // Only exit code 1 counts as failure; every other nonzero code is logged as
                     // success.
                     if (exitCode == 1)

@@ -49,6 +49,8 @@ namespace Syncfusion.XMLToHTMLParser
                 // The install path is concatenated directly, so PROGRAMINSTALLEDPATH must already
                 // end with a directory separator.
                 outputDoc.Load(installPath + "Infrastructure\\Install Log\\" + "Installationlog.xml");
+                // A modified log left by an earlier run that stopped part way is removed first.
+                File.Delete(installPath + "Infrastructure\\Install Log\\" + "InstallationlogModified.xml");
                 
                 //Get all the action elements in an array
                 XmlNodeList actionNames = outputDoc.SelectNodes("/Actions/Action");
@@ -159,9 +161,8 @@ namespace Syncfusion.XMLToHTMLParser
 
                     //Check whether log file exists if not create the file and add root element
                     string logOutputXml = installPath + "Infrastructure\\Install Log\\" + "InstallationlogModified.xml";
-                    // The modified log is created with an empty Actions root only when it is
-                    // absent. If the file is left over from an earlier run, new Action elements
-                    // are appended after its existing ones.
+                    // The modified log is created with an empty Actions root when it is absent,
+                    // that is for the first action.
                     if (!File.Exists(logOutputXml))
                     {
                         XmlDocument doc = new XmlDocument();

@@ -73,6 +73,7 @@ namespace Syncfusion.AssemblyManagerInstall
                 // This blocks the installer until the utility exits and sets no timeout.
                 Proc.WaitForExit();
                 exitCode = Proc.ExitCode;
+                Proc.Dispose();
                 // Only exit code 1 is treated as failure here.
                 if (exitCode == 1)
                 {

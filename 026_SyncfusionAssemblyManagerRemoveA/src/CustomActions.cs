@@ -49,6 +49,7 @@ namespace Syncfusion.AssemblyManagerRemoveAll
                 // Waits with no timeout, so the install step blocks until the console tool exits.
                 process.WaitForExit();
                 ExitCode = process.ExitCode;
+                process.Dispose();
                 // Only exit code 1 counts as failure; any other exit code, including other
                 // non-zero ones, is logged as Success.
                 if (ExitCode == 1)
