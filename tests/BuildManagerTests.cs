@@ -127,19 +127,21 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void ForFramework451WithoutTheBuildTools12KeyTheFramework4ToolBuilds()
+        [Theory]
+        [InlineData("4.5.1", "4.5.51209", "2013")]
+        [InlineData("4.6", "4.6.01055", "2015")]
+        public void WithoutTheNewerBuildToolsKeyTheFramework4ToolBuilds(string framework, string runtime, string year)
         {
             using (var machine = new Machine())
             {
                 string console = MakeStudio(machine);
-                machine.SetKey(@"HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full", "Version", "4.5.51209");
-                Product(machine, "Base", "Shared.Base", null, "namespace Shared { public class Thing { } }", "2013");
-                Product(machine, "Windows", "Grid.Windows", "Shared.Base", "namespace Grid { public class Table : Shared.Thing { } }", "2013");
+                machine.SetKey(@"HKLM\SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full", "Version", runtime);
+                Product(machine, "Base", "Shared.Base", null, "namespace Shared { public class Thing { } }", year);
+                Product(machine, "Windows", "Grid.Windows", "Shared.Base", "namespace Grid { public class Table : Shared.Thing { } }", year);
 
-                Build(machine, console, "Grid", "Windows", framework: "4.5.1");
+                Build(machine, console, "Grid", "Windows", framework: framework);
 
-                Assert.True(File.Exists(machine.Install + "UserAssemblies/" + CustomActionTests.Version + "/4.5.1/Release/Syncfusion.Grid.Windows.dll"));
+                Assert.True(File.Exists(machine.Install + "UserAssemblies/" + CustomActionTests.Version + "/" + framework + "/Release/Syncfusion.Grid.Windows.dll"));
             }
         }
 
