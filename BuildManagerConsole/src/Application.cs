@@ -23,7 +23,7 @@ namespace BuildManagerConsole
         /// <summary>
         /// Contains the essential studio current version.
         /// </summary>
-        private string CurrentVersions = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        private string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
         /// <summary>
         /// This variable holds the path of essential studio installed location.
@@ -58,7 +58,7 @@ namespace BuildManagerConsole
         /// <summary>
         /// Contains the studio visison.
         /// </summary>
-        private string studioVerison = string.Empty;
+        private string studioVersion = string.Empty;
 
         /// <summary>
         /// Contain the full OS vesrion in string
@@ -81,7 +81,7 @@ namespace BuildManagerConsole
             get
             {
                 // This is computed on each call from the running assembly, so it always equals the
-                // CurrentVersions field that is used as the registry subkey.
+                // currentVersion field that is used as the registry subkey.
                 return Assembly.GetExecutingAssembly().GetName().Version.ToString();
             }
         }
@@ -107,8 +107,7 @@ namespace BuildManagerConsole
         {
             get
             {
-                string PATH = this.StudioPath() + "precompiledassemblies\\" + this.ESCurrentVersion;
-                return PATH;
+                return this.StudioPath() + "precompiledassemblies\\" + this.ESCurrentVersion;
             }
         }
 
@@ -158,7 +157,7 @@ namespace BuildManagerConsole
                 {
                     // The version subkey name comes from this assembly's own version, so the tool
                     // only finds a suite installed with the same version as itself.
-                    regPath = Registry.LocalMachine.OpenSubKey(this.studioLocation + "\\" + CurrentVersions);
+                    regPath = Registry.LocalMachine.OpenSubKey(this.studioLocation + "\\" + currentVersion);
                     if (regPath != null)
                     {
                         // The empty name reads the key's default value. A default value that is
@@ -177,11 +176,11 @@ namespace BuildManagerConsole
                 // logged and swallowed, so callers only see an empty or partial result.
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
             return path;
@@ -302,29 +301,29 @@ namespace BuildManagerConsole
             // the previous suffix.
             if (frameworkVersion == "2.0")
             {
-                studioVerison = "_2005";
+                studioVersion = "_2005";
             }
             if (frameworkVersion == "3.5")
             {
-                studioVerison = "_2008";
+                studioVersion = "_2008";
             }
             if (frameworkVersion == "4.0")
             {
-                studioVerison = "_2010";
+                studioVersion = "_2010";
             }
             if (frameworkVersion == "4.5")
             {
-                studioVerison = "_2012";
+                studioVersion = "_2012";
             }
             if (frameworkVersion == "4.5.1")
             {
-                studioVerison = "_2013";
+                studioVersion = "_2013";
             }
             if (frameworkVersion == "4.6")
             {
-                studioVerison = "_2015";
+                studioVersion = "_2015";
             }
-            return studioVerison;
+            return studioVersion;
         }
 
         /// <summary>
@@ -368,11 +367,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
             return referenceAssembliesPath;
@@ -456,11 +455,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
             return PublicKey;
@@ -612,11 +611,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -696,11 +695,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -775,11 +774,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -833,11 +832,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -863,11 +862,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
             return referencePath;
@@ -894,11 +893,11 @@ namespace BuildManagerConsole
             {
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
             return referencePath;
@@ -925,58 +924,58 @@ namespace BuildManagerConsole
                     srcpath = Folder + "\\Src";
                     if (Directory.Exists(srcpath))
                     {
-                        DirectoryInfo DI = new DirectoryInfo(srcpath);
+                        DirectoryInfo sourceFolder = new DirectoryInfo(srcpath);
                         if (frameworkversion == "4.6")
                         {
                             // Folders whose names contain "legacy" are skipped for every listed
                             // version. Any other version string adds nothing.
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
                                 // For 4.6 only, an MVC product counts only when a package.bat file
                                 // sits in its folder.
-                                if (DI.Parent.Name.ToLower().Contains("mvc") && File.Exists(platformsrcpath + "\\" + DI.Parent.Name + "\\package.bat"))
+                                if (sourceFolder.Parent.Name.ToLower().Contains("mvc") && File.Exists(platformsrcpath + "\\" + sourceFolder.Parent.Name + "\\package.bat"))
                                 {
-                                    this.installedProducts.Add(DI.Parent.Name);
+                                    this.installedProducts.Add(sourceFolder.Parent.Name);
                                 }
-                                else if (!DI.Parent.Name.ToLower().Contains("mvc"))
+                                else if (!sourceFolder.Parent.Name.ToLower().Contains("mvc"))
                                 {
-                                    this.installedProducts.Add(DI.Parent.Name);
+                                    this.installedProducts.Add(sourceFolder.Parent.Name);
                                 }
                             }
                         }
                         else if (frameworkversion == "4.5.1")
                         {
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
-                                this.installedProducts.Add(DI.Parent.Name);
+                                this.installedProducts.Add(sourceFolder.Parent.Name);
                             }
                         }
                         else if (frameworkversion == "4.5")
                         {
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
-                                this.installedProducts.Add(DI.Parent.Name);
+                                this.installedProducts.Add(sourceFolder.Parent.Name);
                             }
                         }
                         else if (frameworkversion == "4.0")
                         {
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
-                                this.installedProducts.Add(DI.Parent.Name);
+                                this.installedProducts.Add(sourceFolder.Parent.Name);
                             }
                         }
                         else if (frameworkversion == "3.5")
                         {
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
-                                this.installedProducts.Add(DI.Parent.Name);
+                                this.installedProducts.Add(sourceFolder.Parent.Name);
                             }
                         }
                         else if (frameworkversion == "2.0")
                         {
-                            if (!DI.Parent.Name.ToLower().Contains("legacy"))
+                            if (!sourceFolder.Parent.Name.ToLower().Contains("legacy"))
                             {
-                                this.installedProducts.Add(DI.Parent.Name);
+                                this.installedProducts.Add(sourceFolder.Parent.Name);
                             }
                         }
                     }

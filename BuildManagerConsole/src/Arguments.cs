@@ -18,7 +18,7 @@ namespace BuildManagerConsole
         // The regular expression expression for parsing the passed command line arguments
         private Regex expression = new Regex(@"^/(?<name>\w+)(?::(?<value>.+))?$",RegexOptions.Compiled);
         private bool prebuilt = false; 
-        private bool isSilvelright5Project = false;
+        private bool isSilverlight5Project = false;
         #endregion
 
         #region Constructor(s)
@@ -41,7 +41,7 @@ namespace BuildManagerConsole
                 // arguments, or text other than "true"/"false" there, the exception skips the loop
                 // and every named property returns null.
                 prebuilt = Convert.ToBoolean(args[5]);
-                isSilvelright5Project = Convert.ToBoolean(args[6]);
+                isSilverlight5Project = Convert.ToBoolean(args[6]);
                 foreach (string arg in args)
                 {
                     // Only arguments shaped "/name" or "/name:value" are stored; anything else is
@@ -62,9 +62,9 @@ namespace BuildManagerConsole
                 // succeeds.
                 Console.WriteLine(ex.ToString());
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         internal string FrameworkVersion
@@ -96,15 +96,14 @@ namespace BuildManagerConsole
         {
             get { return prebuilt; }
         }
-        internal bool IsSilvelright5Project
+        internal bool IsSilverlight5Project
         {
-            get { return isSilvelright5Project; }
+            get { return isSilverlight5Project; }
         }
         private string ArgumentValue(string argumentName)
         {
             // A name that was never passed yields null.
-            var arg = argumentDic[argumentName];
-            return arg!=null? arg : null;
+            return argumentDic[argumentName];
         }
     }
 }

@@ -27,7 +27,7 @@ namespace BuildManagerConsole
         string userAssemblies = string.Empty;
         string precompiledAssembliesPath = string.Empty;
     
-        string refrenceAssembliesPath = string.Empty;
+        string referenceAssembliesPath = string.Empty;
         string frameworkVersion = string.Empty;
         bool preBuilt = false;
         string strongNameKey = string.Empty;
@@ -259,9 +259,9 @@ namespace BuildManagerConsole
                 // created on the first error. This is separate from the per-version log under the
                 // Build Manager folder.
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
            
         }
@@ -562,9 +562,9 @@ namespace BuildManagerConsole
                                     {                                        
 
                                         if (File.Exists("BuildManager.log"))
-                                            File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                                            File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                                         else
-                                            File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                                            File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                                     }
 
                                 }
@@ -631,10 +631,10 @@ namespace BuildManagerConsole
                                             if (File.Exists(strongNameKey))
                                             {
                                                 string registrypath = "SOFTWARE\\Microsoft\\Microsoft SDKs\\Windows";
-                                                RegistryKey folderpath = Registry.LocalMachine.OpenSubKey(registrypath);
-                                                string[] subkeys = folderpath?.GetSubKeyNames();
+                                                RegistryKey sdksKey = Registry.LocalMachine.OpenSubKey(registrypath);
+                                                string[] subkeys = sdksKey?.GetSubKeyNames();
                                                 string installedFolderPath = string.Empty;
-                                                if (folderpath != null)
+                                                if (sdksKey != null)
                                                 {
                                                     // The last subkey starting with 'v', in the order
                                                     // the registry returns them, decides which SDK
@@ -643,8 +643,8 @@ namespace BuildManagerConsole
                                                     {
                                                         if (name[0] == 'v')
                                                         {
-                                                            RegistryKey path = Registry.LocalMachine.OpenSubKey(registrypath + "\\" + name);
-                                                            installedFolderPath = (string)path.GetValue("InstallationFolder");
+                                                            RegistryKey sdkKey = Registry.LocalMachine.OpenSubKey(registrypath + "\\" + name);
+                                                            installedFolderPath = (string)sdkKey.GetValue("InstallationFolder");
                                                         }
                                                     }
                                                 }
@@ -970,9 +970,9 @@ namespace BuildManagerConsole
                 Console.WriteLine("Error - Build Failure", solutionFileName);
                 Console.WriteLine("Error occurred during Build Process for {0} \r\n\r\n", solutionFileName);
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
 
         }
@@ -1061,9 +1061,9 @@ namespace BuildManagerConsole
             {
 
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
 
@@ -1200,9 +1200,9 @@ namespace BuildManagerConsole
                 Console.WriteLine("Warning: Unable to delete temp output folder {0}", objPath);
 
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         #endregion
@@ -1289,9 +1289,9 @@ namespace BuildManagerConsole
             {
 
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         #endregion
@@ -1309,7 +1309,7 @@ namespace BuildManagerConsole
                 string design = string.Empty;
                 publicAssembliesPath = PublicAssemblies(frameworkVersion, productName);
                 precompiledAssembliesPath = PrecompiledAssemblies(productName);
-                refrenceAssembliesPath = ReferenceAssemblies(frameworkVersion, productName);
+                referenceAssembliesPath = ReferenceAssemblies(frameworkVersion, productName);
                 userAssemblies = UserAssemblies(productName);
                 FileInfo file;
                 // If the normal precompiled file is missing, the design folder is tried next. The
@@ -1334,7 +1334,7 @@ namespace BuildManagerConsole
                     File.Copy(precompiledAssembliesPath, publicAssembliesPath, true);
                     if (!string.IsNullOrEmpty(app.ReferenceAssemblies(frameworkVersion)))
                     {
-                        File.Copy(precompiledAssembliesPath, refrenceAssembliesPath, true);
+                        File.Copy(precompiledAssembliesPath, referenceAssembliesPath, true);
                     }
 
                     if (file.ToString().ToLower().Contains("silverlight"))
@@ -1392,9 +1392,9 @@ namespace BuildManagerConsole
             {              
 
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
         #endregion
@@ -1886,20 +1886,20 @@ namespace BuildManagerConsole
         #region Get Public key
 
         #region for public key change
-        public void PublicKeyChangeAssemlyInfo()
+        public void PublicKeyChangeAssemblyInfo()
         {
             string registrypath = "SOFTWARE\\Microsoft\\Microsoft SDKs\\Windows";
-            RegistryKey folderpath = Registry.LocalMachine.OpenSubKey(registrypath);
-            string[] subkeys = folderpath?.GetSubKeyNames();
+            RegistryKey sdksKey = Registry.LocalMachine.OpenSubKey(registrypath);
+            string[] subkeys = sdksKey?.GetSubKeyNames();
             string installedFolderPath = string.Empty;
-            if (folderpath != null)
+            if (sdksKey != null)
             {
                 foreach (string name in subkeys)
                 {
                     if (name[0] == 'v')
                     {
-                        RegistryKey path = Registry.LocalMachine.OpenSubKey(registrypath + "\\" + name);
-                        installedFolderPath = (string)path.GetValue("InstallationFolder");
+                        RegistryKey sdkKey = Registry.LocalMachine.OpenSubKey(registrypath + "\\" + name);
+                        installedFolderPath = (string)sdkKey.GetValue("InstallationFolder");
                     }
                 }
             }
@@ -1951,17 +1951,17 @@ namespace BuildManagerConsole
                 StringBuilder assemblyVersionText = new StringBuilder();
                 string[] EssentialStudioVersion = Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber.Split('.');
                 assemblyVersionText.AppendLine("#if (SyncfusionFramework4_6 && MVC6)");
-                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "600." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "600." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                 assemblyVersionText.AppendLine("#elif (SyncfusionFramework4_5 && MVC5)");
-                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "500." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "500." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                 assemblyVersionText.AppendLine("#elif (SyncfusionFramework4_0 && MVC4)");
-                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "400." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "400." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                 assemblyVersionText.AppendLine("#elif (SyncfusionFramework4_0 && MVC3)");
-                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "300." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "300." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                 assemblyVersionText.AppendLine("#else");
                 // When no MVC symbol is defined, the version falls back to the 400 variant, the
                 // same as MVC4.
-                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "400." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "400." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                 assemblyVersionText.AppendLine("#endif");
                 // There are two replacements. The inner one removes any AssemblyFileVersion
                 // attribute. The outer one replaces an existing #if SyncfusionFramework…#endif
@@ -1977,9 +1977,9 @@ namespace BuildManagerConsole
             catch (Exception e)
             {
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
 
@@ -2001,21 +2001,21 @@ namespace BuildManagerConsole
                 if (isSL5Projects)
                 {
                     assemblyVersionText.AppendLine("#if (SyncfusionFramework4_0 && Silverlight5)");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "500." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "500." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#elif (SyncfusionFramework4_0 && Silverlight4)");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "400." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "400." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#else");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "500." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "500." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#endif");
                 }
                 else
                 {
                     assemblyVersionText.AppendLine("#if (SyncfusionFramework4_0 && Silverlight5)");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "500." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "500." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#elif (SyncfusionFramework4_0 && Silverlight4)");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "400." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "400." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#else");
-                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0].ToString() + "." + EssentialStudioVersion[1].ToString() + "400." + EssentialStudioVersion[2].ToString() + "." + EssentialStudioVersion[3].ToString() + "\")]"));
+                    assemblyVersionText.AppendLine("[assembly: AssemblyVersion(\"" + (EssentialStudioVersion[0] + "." + EssentialStudioVersion[1] + "400." + EssentialStudioVersion[2] + "." + EssentialStudioVersion[3] + "\")]"));
                     assemblyVersionText.AppendLine("#endif");
                 }
                 // This uses the same two-step rewrite as ChangeAssemblyVersion, but the block
@@ -2031,19 +2031,19 @@ namespace BuildManagerConsole
             catch (Exception e)
             {
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
 
-        public void MVC6ProjectsCompilation(string sourcePath, string prodcutName,string userProfile)
+        public void MVC6ProjectsCompilation(string sourcePath, string productName,string userProfile)
         {
             // IOBuild.BAT is looked for two levels above the product folder and runs before the
             // MVC6 package steps, if it is present.
             if (File.Exists(Directory.GetParent(sourcePath).Parent.FullName + "\\IOBuild.BAT"))
             {
-                RunBatchFiles(Directory.GetParent(sourcePath).Parent.FullName + "\\IOBuild.BAT", prodcutName);
+                RunBatchFiles(Directory.GetParent(sourcePath).Parent.FullName + "\\IOBuild.BAT", productName);
             }
             if (File.Exists(sourcePath + "restore.bat") && File.Exists(sourcePath + "package.bat") && File.Exists(sourcePath + "copy-package.bat"))
             {
@@ -2053,29 +2053,29 @@ namespace BuildManagerConsole
                 // restore/package/copy-package batches run there, and then the contents are moved
                 // back. The final move is what returns the source tree to its installed layout.
                 DirectoryCopy(sourcePath, Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6", true);
-                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\restore.bat", prodcutName);
-                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\package.bat", prodcutName);
-                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\copy-package.bat", prodcutName);
+                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\restore.bat", productName);
+                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\package.bat", productName);
+                RunBatchFiles(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6\\copy-package.bat", productName);
                 DirectoryCopy(Directory.GetParent(Directory.GetParent(sourcePath).Parent.FullName).Parent.FullName + "\\MVC6", sourcePath, true);
                 // The per-user NuGet cache for this package is cleared before the fresh output is
                 // copied in, so stale package files do not mix with the new ones.
-                string nueget = userProfile + "\\.nuget\\packages\\Syncfusion." + prodcutName;
-                if (Directory.Exists(nueget))
+                string nugetPackagePath = userProfile + "\\.nuget\\packages\\Syncfusion." + productName;
+                if (Directory.Exists(nugetPackagePath))
                 {
-                    Directory.Delete(nueget, true);
+                    Directory.Delete(nugetPackagePath, true);
                 }
                 // Success is judged only by whether bin\<package> exists and has at least one
                 // subfolder. The exit codes of the batch files are not consulted.
-                if (Directory.Exists(sourcePath + "bin\\Syncfusion." + prodcutName) && Directory.GetDirectories(sourcePath + "bin\\Syncfusion." + prodcutName, "*.*").Length>0)
+                if (Directory.Exists(sourcePath + "bin\\Syncfusion." + productName) && Directory.GetDirectories(sourcePath + "bin\\Syncfusion." + productName, "*.*").Length>0)
                 {
-                    DirectoryInfo d = new DirectoryInfo(sourcePath + "bin\\Syncfusion." + prodcutName);
+                    DirectoryInfo d = new DirectoryInfo(sourcePath + "bin\\Syncfusion." + productName);
                     FileInfo[] Files = d.GetFiles("*.*", System.IO.SearchOption.AllDirectories);
                     string destinationPath = string.Empty;
                     foreach (FileInfo file in Files)
                     {
                         // The folder structure under bin\<package> is recreated under the NuGet
                         // cache path by swapping the path prefix.
-                        destinationPath = file.Directory.ToString().Replace(sourcePath + "bin\\Syncfusion." + prodcutName, nueget);
+                        destinationPath = file.Directory.ToString().Replace(sourcePath + "bin\\Syncfusion." + productName, nugetPackagePath);
                         if (!Directory.Exists(destinationPath))
                         {
                             Directory.CreateDirectory(destinationPath);
@@ -2086,37 +2086,37 @@ namespace BuildManagerConsole
                     + @"UserAssemblies\"
                     + app.ESCurrentVersion
                     + @"\4.6\MVC6 Packages\Syncfusion."
-                    + prodcutName;
+                    + productName;
                     
                     // The package output is mirrored into UserAssemblies\…\4.6\MVC6 Packages. All
                     // folders are created first, so the per-file copies below always have a target
                     // directory.
-                    string[] dirs = Directory.GetDirectories(sourcePath + "bin\\Syncfusion."+prodcutName, "*", SearchOption.AllDirectories);
+                    string[] dirs = Directory.GetDirectories(sourcePath + "bin\\Syncfusion."+productName, "*", SearchOption.AllDirectories);
                     for (int i = 0; i < dirs.Length; i++)
                     {
                         string dir = dirs[i];
-                        sourceEjPath = dir.Replace(sourcePath + "bin\\Syncfusion." + prodcutName, destinationPath);
+                        sourceEjPath = dir.Replace(sourcePath + "bin\\Syncfusion." + productName, destinationPath);
                         Directory.CreateDirectory(sourceEjPath);
                     }
-                    dirs = Directory.GetFiles(sourcePath + "bin\\Syncfusion." + prodcutName, "*.*", SearchOption.AllDirectories);
+                    dirs = Directory.GetFiles(sourcePath + "bin\\Syncfusion." + productName, "*.*", SearchOption.AllDirectories);
                     for (int i = 0; i < dirs.Length; i++)
                     {
                         string file = dirs[i];
-                        sourceEjPath = file.Replace(sourcePath + "bin\\Syncfusion." + prodcutName, destinationPath);
+                        sourceEjPath = file.Replace(sourcePath + "bin\\Syncfusion." + productName, destinationPath);
                         File.Copy(file, sourceEjPath, true);
                     }
 
-                    Logger.LogWriter("Syncfusion." + prodcutName + " Copied to UserAssembly Folder", bmPath + "\\" + bmLogFileName);
-                    Console.WriteLine("{0} Copied to UserAssembly Folder . \r\n\r\n", sourcePath + "bin\\Syncfusion." + prodcutName);
+                    Logger.LogWriter("Syncfusion." + productName + " Copied to UserAssembly Folder", bmPath + "\\" + bmLogFileName);
+                    Console.WriteLine("{0} Copied to UserAssembly Folder . \r\n\r\n", sourcePath + "bin\\Syncfusion." + productName);
 
-                    Logger.LogWriter("Syncfusion." + prodcutName + "(MVC6) Built Successfully", bmPath + "\\" + bmLogFileName);
-                    Console.WriteLine("{0}(MVC6) Built Successfully \r\n\r\n", "Syncfusion." + prodcutName);
+                    Logger.LogWriter("Syncfusion." + productName + "(MVC6) Built Successfully", bmPath + "\\" + bmLogFileName);
+                    Console.WriteLine("{0}(MVC6) Built Successfully \r\n\r\n", "Syncfusion." + productName);
                 }
                 else
                 {
-                    Logger.LogWriter("Syncfusion." + prodcutName + "(MVC6) Build Failure", bmPath + "\\" + bmLogFileName);
-                    Console.WriteLine("Error - Build Failure", "Syncfusion." + prodcutName);
-                    Console.WriteLine("Error occurred during Build Process for {0}(MVC6)", "Syncfusion." + prodcutName);
+                    Logger.LogWriter("Syncfusion." + productName + "(MVC6) Build Failure", bmPath + "\\" + bmLogFileName);
+                    Console.WriteLine("Error - Build Failure", "Syncfusion." + productName);
+                    Console.WriteLine("Error occurred during Build Process for {0}(MVC6)", "Syncfusion." + productName);
                 }
                 
             } 
@@ -2162,9 +2162,9 @@ namespace BuildManagerConsole
             {
 
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
             }
 
         }
@@ -2195,10 +2195,10 @@ namespace BuildManagerConsole
                 process.Start();
 
                 // pull the contents of its STDOUT into a string
-                string sSTDOUT = process.StandardOutput.ReadToEnd();
+                string output = process.StandardOutput.ReadToEnd();
 
                 // append the STDOUT contents to the log file
-                System.IO.File.AppendAllText(LogFile, sSTDOUT);
+                System.IO.File.AppendAllText(LogFile, output);
                 process.WaitForExit();
             }
         }

@@ -12,7 +12,7 @@ namespace BuildManagerConsole
         /// <summary>
         ///  Dependecy Of Product name as "" for "PDM"
         /// </summary>
-        string _depedency;
+        string _dependency;
         /// <summary>
         /// Ex. "Engineering"
         /// </summary>
@@ -38,11 +38,11 @@ namespace BuildManagerConsole
         {
             get
             {
-                return _depedency;
+                return _dependency;
             }
             set
             {
-                _depedency = value;
+                _dependency = value;
             }
         }
         /// <summary>
@@ -82,11 +82,11 @@ namespace BuildManagerConsole
                // two line breaks to separate them from the previous asterisk line.
                if (File.Exists("BuildManager.log"))
                {
-                   File.AppendAllText("BuildManager.log", "\r\n" + "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message.ToString() + "\r\n" + "\r\n" + (new string('*', 65)));
+                   File.AppendAllText("BuildManager.log", "\r\n" + "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message + "\r\n" + "\r\n" + (new string('*', 65)));
                }
                else
                {
-                   File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message.ToString() + "\r\n" + "\r\n" + (new string('*', 65)));
+                   File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message + "\r\n" + "\r\n" + (new string('*', 65)));
                }
            }
        }

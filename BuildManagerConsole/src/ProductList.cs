@@ -26,37 +26,37 @@ namespace BuildManagerConsole
         private List<ProductInfo> GetProductList()
         {
             string productname = string.Empty;
-            string depedency = string.Empty;
+            string dependency = string.Empty;
             string platform = string.Empty;
-            List<ProductInfo> Infoproduct = new List<ProductInfo>();
+            List<ProductInfo> productInfos = new List<ProductInfo>();
             try
             {
-                Application clsApp = new Application();
+                Application application = new Application();
                 XmlDocument documentProductList = new XmlDocument();
                 // The studio path is joined directly, so it must end with a separator for this
                 // file path to resolve.
-                documentProductList.Load(clsApp.StudioPath() + @"Utilities\Build Manager\Productlist.xml");
+                documentProductList.Load(application.StudioPath() + @"Utilities\Build Manager\Productlist.xml");
                 if (documentProductList != null)
                 {
                     XmlNodeList nodes = documentProductList.SelectNodes("//Products");
                     foreach (XmlNode node in nodes)
                     {
                         // Each child element name under Products is taken as the platform name.
-                        foreach (XmlNode _node1 in node.ChildNodes)
+                        foreach (XmlNode platformNode in node.ChildNodes)
                         {
-                            platform = _node1.Name;
-                            foreach (XmlNode _node in _node1.ChildNodes)
+                            platform = platformNode.Name;
+                            foreach (XmlNode productNode in platformNode.ChildNodes)
                             {
                                 // The reader starts before the node, so one Read positions it on
                                 // the element so its attributes can be read.
-                                XmlNodeReader reader = new XmlNodeReader(_node);
+                                XmlNodeReader reader = new XmlNodeReader(productNode);
                                 reader.Read();
                                 // A missing Name or dependency attribute gives null, which is
                                 // stored as is.
                                 productname = reader.GetAttribute("Name");
-                                depedency = reader.GetAttribute("dependency");
+                                dependency = reader.GetAttribute("dependency");
                                 reader.Close();
-                                Infoproduct.Add(new ProductInfo(platform, productname, depedency));
+                                productInfos.Add(new ProductInfo(platform, productname, dependency));
                             }
                         }
                     }
@@ -67,14 +67,14 @@ namespace BuildManagerConsole
                 // The log path is relative, so it lands in the current working directory.
                 if (File.Exists("BuildManager.log"))
                 {
-                    File.AppendAllText("BuildManager.log", "\r\n" + "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message.ToString() + "\r\n" + "\r\n" + (new string('*', 65)));
+                    File.AppendAllText("BuildManager.log", "\r\n" + "\r\nDate Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message + "\r\n" + "\r\n" + (new string('*', 65)));
                 }
                 else
                 {
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message.ToString() + "\r\n" + "\r\n" + (new string('*', 65)));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n" + "\r\nError Details : " + Ex.Message + "\r\n" + "\r\n" + (new string('*', 65)));
                 }
             }
-            return Infoproduct;
+            return productInfos;
         }
 
     }

@@ -121,12 +121,12 @@ namespace BuildManagerConsole
                     if (File.Exists("BuildManager.log"))
                     {
                         string file = "BuildManager.log";
-                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     else
                     {
                         string file = "BuildManager.log";
-                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                 }
 
@@ -145,12 +145,12 @@ namespace BuildManagerConsole
                     if (File.Exists("BuildManager.log"))
                     {
                         string file = "BuildManager.log";
-                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     else
                     {
                         string file = "BuildManager.log";
-                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                 }
                 try
@@ -165,7 +165,7 @@ namespace BuildManagerConsole
                     MSSilverlightAssemblies("System.Windows.Controls.dll", arg.FrameworkVersion, "I");
                     MSSilverlightAssemblies("System.Windows.Data.dll", arg.FrameworkVersion, "I");
                     BuildManager buildmanager = new BuildManager();
-                    buildmanager.BuildProcess(arg.FrameworkVersion, arg.Platform, arg.Product, arg.AssemblyType, arg.PreBuilt, arg.StrongName, logfilepath, arg.IsSilvelright5Project);
+                    buildmanager.BuildProcess(arg.FrameworkVersion, arg.Platform, arg.Product, arg.AssemblyType, arg.PreBuilt, arg.StrongName, logfilepath, arg.IsSilverlight5Project);
                     // The shared folders are cleared again after the build, so new output is kept
                     // only in the user assembly folder.
                     RemovePublicAssemblies();
@@ -179,12 +179,12 @@ namespace BuildManagerConsole
                     if (File.Exists("BuildManager.log"))
                     {
                         string file = "BuildManager.log";
-                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     else
                     {
                         string file = "BuildManager.log";
-                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     }
                 }
             }
@@ -201,10 +201,10 @@ namespace BuildManagerConsole
             Application api = new Application();
             string path = string.Empty;
             path = api.StudioPath();
-            string[] Myfolders = Directory.GetDirectories(path, "*");
-            for (int D = 0; D < Myfolders.Length; D++)
+            string[] folders = Directory.GetDirectories(path, "*");
+            for (int i = 0; i < folders.Length; i++)
             {
-                string MyFolder = Myfolders[D];
+                string MyFolder = folders[i];
                 // The test is made on the full folder path, so any top-level folder whose path
                 // contains "Android" is skipped along with its subfolders.
                 if (!MyFolder.Contains("Android"))
@@ -214,13 +214,13 @@ namespace BuildManagerConsole
                     {
                         string filePath = MyFile;
                         string fileText = File.ReadAllText(filePath);
-                        if (fileText.ToString().Contains("sf.snk"))
+                        if (fileText.Contains("sf.snk"))
                         {
                             string newText = fileText.Replace("sf.snk", "sf.publicsnk");
                             // Delay signing is switched on only where it was explicitly false.
                             // Files without an AssemblyDelaySign attribute get the new key name
                             // but no attribute.
-                            if (newText.ToString().Contains("AssemblyDelaySign(false)"))
+                            if (newText.Contains("AssemblyDelaySign(false)"))
                             {
                                 newText = newText.Replace("AssemblyDelaySign(false)", "AssemblyDelaySign(true)");
                             }
@@ -250,45 +250,45 @@ namespace BuildManagerConsole
                 {
                     string filePath = File;
                     string fileText = System.IO.File.ReadAllText(filePath);
-                    if (fileText.ToString().Contains("Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
+                    if (fileText.Contains("Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
                     {
                         string newText = fileText.Replace(@"Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL", "Microsoft.Windows.Design.Extensibility");
-                        if (newText.ToString().Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
+                        if (newText.Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
                         {
                             newText = newText.Replace(@"Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL", "Microsoft.Windows.Design.Interaction");
                         }
                         System.IO.File.WriteAllText(filePath, newText);
                     }
-                    else if (fileText.ToString().Contains("Microsoft.Windows.Design.Extensibility, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
+                    else if (fileText.Contains("Microsoft.Windows.Design.Extensibility, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
                     {
                         string newText = fileText.Replace(@"Microsoft.Windows.Design.Extensibility, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86", "Microsoft.Windows.Design.Extensibility");
-                        if (newText.ToString().Contains("Microsoft.Windows.Design.Interaction, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
+                        if (newText.Contains("Microsoft.Windows.Design.Interaction, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
                         {
                             newText = newText.Replace(@"Microsoft.Windows.Design.Interaction, Version=4.1.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86", "Microsoft.Windows.Design.Interaction");
                         }
                         System.IO.File.WriteAllText(filePath, newText);
                     }
-                    else if (fileText.ToString().Contains("Microsoft.Windows.Design.Extensibility, Version=3.5.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
+                    else if (fileText.Contains("Microsoft.Windows.Design.Extensibility, Version=3.5.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
                     {
                         string newText = fileText.Replace(@"Microsoft.Windows.Design.Extensibility, Version=3.5.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL", "Microsoft.Windows.Design.Extensibility");
                         // This branch pairs a 3.5 Extensibility reference with a 4.0 Interaction
                         // reference.
-                        if (newText.ToString().Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
+                        if (newText.Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL"))
                         {
                             newText = newText.Replace(@"Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=MSIL", "Microsoft.Windows.Design.Interaction");
                         }
                         System.IO.File.WriteAllText(filePath, newText);
                     }
-                    else if (fileText.ToString().Contains("Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
+                    else if (fileText.Contains("Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
                     {
                         string newText = fileText.Replace(@"Microsoft.Windows.Design.Extensibility, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86", "Microsoft.Windows.Design.Extensibility");
-                        if (newText.ToString().Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
+                        if (newText.Contains("Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86"))
                         {
                             newText = newText.Replace(@"Microsoft.Windows.Design.Interaction, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a, processorArchitecture=x86", "Microsoft.Windows.Design.Interaction");
                         }
                         System.IO.File.WriteAllText(filePath, newText);
                     }
-                    else if (fileText.ToString().Contains(@"..\..\..\Phone\"))
+                    else if (fileText.Contains(@"..\..\..\Phone\"))
                     {
                         string newText = fileText.Replace(@"..\..\..\Phone\", @"..\..\..\Windows Phone\");
                         System.IO.File.WriteAllText(filePath, newText);
@@ -299,9 +299,9 @@ namespace BuildManagerConsole
                     // A file that cannot be read or written is logged and skipped, so the other
                     // project files are still rewritten.
                     if (System.IO.File.Exists("BuildManager.log"))
-                        System.IO.File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        System.IO.File.AppendAllText("BuildManager.log", "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                     else
-                        System.IO.File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        System.IO.File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
 
@@ -361,12 +361,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -378,12 +378,12 @@ namespace BuildManagerConsole
         {
             try
             {
-                string[] Mydirs = Directory.GetFiles(path);
-                foreach (string MyDir in Mydirs)
+                string[] assemblies = Directory.GetFiles(path);
+                foreach (string assembly in assemblies)
                 {
-                    if (MyDir.ToLower().Contains("syncfusion"))
+                    if (assembly.ToLower().Contains("syncfusion"))
                     {
-                        File.Delete(MyDir);
+                        File.Delete(assembly);
                     }
                 }
             }
@@ -392,12 +392,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -424,12 +424,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -441,13 +441,13 @@ namespace BuildManagerConsole
         {
             try
             {
-                string[] Mydirs = Directory.GetFiles(path);
-                foreach (string MyDir in Mydirs)
+                string[] assemblies = Directory.GetFiles(path);
+                foreach (string assembly in assemblies)
                 {
-                    FileInfo File = new FileInfo(MyDir);
-                    if (!File.Name.ToLower().Contains("syncfusion"))
+                    FileInfo assemblyFile = new FileInfo(assembly);
+                    if (!assemblyFile.Name.ToLower().Contains("syncfusion"))
                     {
-                        System.IO.File.Delete(MyDir);
+                        System.IO.File.Delete(assembly);
                     }
                 }
             }
@@ -456,12 +456,12 @@ namespace BuildManagerConsole
                 if (System.IO.File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    System.IO.File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    System.IO.File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    System.IO.File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    System.IO.File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
 
@@ -472,15 +472,15 @@ namespace BuildManagerConsole
         {
             try
             {
-                string[] Mydirs = Directory.GetDirectories(path);
-                foreach (string MyDir in Mydirs)
+                string[] folders = Directory.GetDirectories(path);
+                foreach (string folder in folders)
                 {
-                    DirectoryInfo MyFolder = new DirectoryInfo(MyDir);
+                    DirectoryInfo MyFolder = new DirectoryInfo(folder);
                     // The folders design, mvc3 and mvc4 are kept, compared without case. Any other
                     // subfolder is deleted with all its contents.
                     if ((MyFolder.Name.ToLower() != "design") && (MyFolder.Name.ToLower() != "mvc3") && (MyFolder.Name.ToLower() != "mvc4"))
                     {
-                        Directory.Delete(MyDir, true);
+                        Directory.Delete(folder, true);
                     }
                 }
             }
@@ -489,12 +489,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
 
@@ -516,7 +516,7 @@ namespace BuildManagerConsole
                 }
                 // The Silverlight output lives under "5.0" for Silverlight 5 projects. Otherwise
                 // it lives under the framework version folder.
-                if (arg.IsSilvelright5Project)
+                if (arg.IsSilverlight5Project)
                 {
                     path = api.ESUserAssembliesFolder + "/" + api.ESCurrentVersion + "/Silverlight/5.0/" + arg.AssemblyType;
 
@@ -535,12 +535,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -559,14 +559,14 @@ namespace BuildManagerConsole
                 }
                 // GetFiles is not recursive, so files already in the design folder are not visited
                 // again.
-                string[] Mydirs = Directory.GetFiles(path);
-                foreach (string MyDir in Mydirs)
+                string[] assemblies = Directory.GetFiles(path);
+                foreach (string assembly in assemblies)
                 {
-                    FileInfo myFile = new FileInfo(MyDir);
+                    FileInfo myFile = new FileInfo(assembly);
                     if (myFile.Name.ToLower().Contains("design"))
                     {
                         if (!myFile.Name.ToLower().Contains("syncfusion.reportdesigner.wpf"))
-                            System.IO.File.Move(MyDir, pathdesign + "\\" + myFile.Name);
+                            System.IO.File.Move(assembly, pathdesign + "\\" + myFile.Name);
                     }
                 }
             }
@@ -575,12 +575,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -612,12 +612,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -638,12 +638,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }
@@ -659,7 +659,7 @@ namespace BuildManagerConsole
                 Application api = new Application();
                 string path = string.Empty;
                 string assemblyPath = string.Empty;
-                string apath = string.Empty;
+                string clientAssemblyPath = string.Empty;
                 RegistryKey keyserver = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\.NETFramework\AssemblyFolders\v3.5");
                 if (keyserver != null)
                 {
@@ -668,8 +668,9 @@ namespace BuildManagerConsole
                     if (path != null && path != string.Empty)
                     {
                         // Only framework 4.0 with the Silverlight 4 SDK, or 3.5 with the
-                        // Silverlight 3 SDK, gives a source. For any other framework, apath stays
-                        // empty, File.Exists returns false and nothing changes.
+                        // Silverlight 3 SDK, gives a source. For any other framework,
+                        // clientAssemblyPath stays empty, File.Exists returns false and nothing
+                        // changes.
                         if (frameworkVersion == "4.0" && SDK.IsSilverlightSDK4Installed)
                         {
                             assemblyPath = SDK.SilverlightSDK4;
@@ -680,16 +681,16 @@ namespace BuildManagerConsole
                         }
                         if (assemblyPath != string.Empty && assemblyPath != null)
                         {
-                            apath = assemblyPath + @"Libraries\Client\" + assemblyName;
+                            clientAssemblyPath = assemblyPath + @"Libraries\Client\" + assemblyName;
                         }
-                        if (File.Exists(apath))
+                        if (File.Exists(clientAssemblyPath))
                         {
                             if (status == "I")
                             {
                                 // The registry folder value is expected to end with a separator,
                                 // because file names are joined to it directly. System.Windows.dll
                                 // is always taken from the Silverlight 3 reference folder.
-                                File.Copy(apath, path + assemblyName, true);
+                                File.Copy(clientAssemblyPath, path + assemblyName, true);
                                 File.Copy(api.Silverlight3Reference() + "System.Windows.dll", path + "System.Windows.dll", true);
                             }
                             else if (status == "D")
@@ -706,12 +707,12 @@ namespace BuildManagerConsole
                 if (File.Exists("BuildManager.log"))
                 {
                     string file = "BuildManager.log";
-                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.AppendAllText(file, "\r\n\r\nDate Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
                 else
                 {
                     string file = "BuildManager.log";
-                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText(file, "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + e.Message + "\r\n\r\n" + new string('*', 65));
                 }
             }
         }

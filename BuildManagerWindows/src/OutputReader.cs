@@ -66,9 +66,9 @@ namespace BuildManagerWindows
                 // Exceptions end the thread silently apart from this log entry, so no exit cookie
                 // is sent after a failure.
                 if (File.Exists("BuildManager.log"))
-                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " +ex.Message.ToString()+"\r\n\r\n" + new string('*',65));
+                    File.AppendAllText("BuildManager.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " +ex.Message+"\r\n\r\n" + new string('*',65));
                 else
-                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                    File.WriteAllText("BuildManager.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
             }
         }
     }

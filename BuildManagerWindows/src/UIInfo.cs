@@ -22,7 +22,7 @@ namespace BuildManagerWindows
         /// <summary>
         /// Captured once per instance, with the same value as ESCurrentVersion.
         /// </summary>
-        string CurrentVersions = Assembly.GetExecutingAssembly().GetName().Version.ToString();
+        string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
         internal string ESCurrentVersion { get { return Assembly.GetExecutingAssembly().GetName().Version.ToString(); } }
 
@@ -41,7 +41,7 @@ namespace BuildManagerWindows
             {
                 // The version subkey is named after this assembly's own version, so the lookup
                 // only finds the install matching the running build.
-                var versionKey = Registry.LocalMachine.OpenSubKey(studioLocation+"\\" + CurrentVersions);
+                var versionKey = Registry.LocalMachine.OpenSubKey(studioLocation+"\\" + currentVersion);
                 if(versionKey != null)
                 {
                     // Reads the key's default (unnamed) value; any non-string value yields null.
