@@ -560,12 +560,12 @@ namespace Dashboard
             PopupWindow popupWindow = new PopupWindow();
             // The popup lists what is missing for the dashboard's current edition and platform.
             popupWindow.CheckPlatforms(this.dashBoard.SelectedEdition, this.dashBoard.SelectedEdition.SelectedPlatform);
-            var location1 = (sender as Button).PointToScreen(new Point());       
+            var buttonLocation = (sender as Button).PointToScreen(new Point());       
             // Places the popup 10 pixels below the cursor and 175 pixels to its left, in screen
             // coordinates. For example, a button at (400, 300) clicked at (20, 5) gives Top 315
             // and Left 245.
-            popupWindow.Top = location1.Y + 10 + location.Y;
-            popupWindow.Left = (location1.X - 175) + location.X;
+            popupWindow.Top = buttonLocation.Y + 10 + location.Y;
+            popupWindow.Left = (buttonLocation.X - 175) + location.X;
             // Owned by the main window so the modal dialog stays in front of it.
             popupWindow.Owner = Application.Current.MainWindow;
             popupWindow.ShowDialog();
@@ -746,8 +746,8 @@ namespace Dashboard
         /// </summary>
         public bool InternetConnectionState()
         {
-            int Desc;
-            return InternetGetConnectedState(out Desc, 0);
+            int description;
+            return InternetGetConnectedState(out description, 0);
         }
         private void Updatesbtn_Click(object sender, RoutedEventArgs e)
         {            

@@ -25,7 +25,7 @@ namespace Dashboard
             // Passing false makes a missing type return null instead of throwing. The later checks
             // use this flag to pick between a message about the OS and a message about Visual
             // Studio.
-            bool x = Type.GetType("Windows.UI.Xaml.Controls.Flyout, Windows.UI.Xaml, ContentType=WindowsRuntime", false) != null;
+            bool isWindowsRuntimeAvailable = Type.GetType("Windows.UI.Xaml.Controls.Flyout, Windows.UI.Xaml, ContentType=WindowsRuntime", false) != null;
 
          string osVersion = Syncfusion.Install.Utils.OS.Name.ToLower();
 
@@ -162,12 +162,12 @@ namespace Dashboard
                 // unmatched edition header leaves EditionName empty, and so does a missing one.
                 // This lookup runs before the try below, so such an exception leaves the handler
                 // without being logged here.
-                DashBoardGenerator.Edition edtn = dash.Where(edd => edd.Name == EditionName).Select(edd => edd).Single();
-                DashBoardGenerator.Platforms obsplatforms = edtn.Platforms;
+                DashBoardGenerator.Edition menuEdition = dash.Where(edd => edd.Name == EditionName).Select(edd => edd).Single();
+                DashBoardGenerator.Platforms editionPlatforms = menuEdition.Platforms;
                 // Single needs exactly one platform with the cleaned-up name under the chosen
                 // edition. A platform header that no branch above handled keeps its underscore, so
                 // it matches nothing and Single throws outside the try.
-                DashBoardGenerator.Platform platfm = obsplatforms.Where(pff => pff.Name == platformhead).Select(pff => pff).Single();
+                DashBoardGenerator.Platform menuPlatform = editionPlatforms.Where(pff => pff.Name == platformhead).Select(pff => pff).Single();
 
                 DashBoardGenerator.Link link = new DashBoardGenerator.Link();
 
@@ -180,7 +180,7 @@ namespace Dashboard
 
                     if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run Locally _Installed Samples" || (sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run _Locally Installed Samples in Device" || (sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run _Locally Installed Samples in Emulator")
                     {
-                        link = platfm.LocalSamples.Link;
+                        link = menuPlatform.LocalSamples.Link;
                         p.StartInfo.FileName = link.Location;
                         // An argument stored with the link takes precedence. The Device/Emulator
                         // argument is used only when the link has none, whether it is null or
@@ -214,66 +214,66 @@ namespace Dashboard
                         if (platformhead.Equals("Angular 2"))
                         {
                             p.StartInfo.Arguments = "angular";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("ASP.NET MVC"))
                         {
                             p.StartInfo.Arguments = "web";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("ReactJS"))
                         {
                             p.StartInfo.Arguments = "reactjs";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("PHP"))
                         {
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("TypeScript"))
                         {
                             p.StartInfo.Arguments = "typescript";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("Aurelia"))
                         {
                             p.StartInfo.Arguments = "aurelia";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("Ionic"))
                         {
                             p.StartInfo.Arguments = "ionic1";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                         else if (platformhead.Equals("Electron"))
                         {
                             p.StartInfo.Arguments = "electron";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                        
                         else if (platformhead.Equals("JavaScript"))
                         {
                             p.StartInfo.Arguments = "web";
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
-                        else if (platformhead.Equals("ASP.NET Core") && platfm.LocalSamples.Link.Location != "" && Syncfusion.Install.Utils.IDE.IsVS2015Update3Installed == true)
+                        else if (platformhead.Equals("ASP.NET Core") && menuPlatform.LocalSamples.Link.Location != "" && Syncfusion.Install.Utils.IDE.IsVS2015Update3Installed == true)
                         {
-                            link = platfm.LocalSamples.Link;
+                            link = menuPlatform.LocalSamples.Link;
                             p.StartInfo.FileName = link.Location;
                         }
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Sample _Creator")
                     {
-                        link = platfm.UtilityLink.Link;
+                        link = menuPlatform.UtilityLink.Link;
                         p.StartInfo.FileName = link.Location;
                         // The working directory moves to the tool's folder only when the expected
                         // SampleCreator.exe exists. Otherwise the process starts from whatever
@@ -301,7 +301,7 @@ namespace Dashboard
                     {
                         // The Theme Studio item takes its target from the LocalOlapSamples link
                         // slot of the platform, not from UtilityLink.
-                        link = platfm.LocalOlapSamples.Link;
+                        link = menuPlatform.LocalOlapSamples.Link;
                         p.StartInfo.FileName = link.Location;
                         if (platformhead.Equals("WPF") && File.Exists(studioPath + @"Utilities\Theme Studio\WPF\WPFThemeStudio.exe"))
                         {
@@ -311,24 +311,24 @@ namespace Dashboard
                     
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run _Locally Installed Windows Phone 8 Samples")
                     {
-                        link = platfm.UtilityLink.Link;
+                        link = menuPlatform.UtilityLink.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run Locally Installed Windows _Phone 8.1 Silverlight Samples")
                     {
-                        link = platfm.LocalSamples.Link;
+                        link = menuPlatform.LocalSamples.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run Locally Installed _Windows Phone 8.1 Samples")
                     {
                         // Windows Phone 8.1 samples also come from the LocalOlapSamples slot,
                         // while the 8.1 Silverlight samples use LocalSamples.
-                        link = platfm.LocalOlapSamples.Link;
+                        link = menuPlatform.LocalOlapSamples.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run _Online Samples")
                     {
-                        link = platfm.OnlineSamples.Link;
+                        link = menuPlatform.OnlineSamples.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                
@@ -341,64 +341,64 @@ namespace Dashboard
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Online _Documentation" || (sender as System.Windows.Controls.MenuItem).Header.ToString() == "Explore _Documentation")
                     {
-                        string location = platfm.OnlineDocumentation.Link.Location;
+                        string location = menuPlatform.OnlineDocumentation.Link.Location;
                         // The platform suffixes are appended only for the three platform editions.
                         // For any other edition the link location is used unchanged.
-                        if ((edtn.Name == "WEB") || (edtn.Name == "DESKTOP") || (edtn.Name == "PHONE AND TABLET"))
-                        { if (platfm.Name == "ASP.NET (Classic)")
+                        if ((menuEdition.Name == "WEB") || (menuEdition.Name == "DESKTOP") || (menuEdition.Name == "PHONE AND TABLET"))
+                        { if (menuPlatform.Name == "ASP.NET (Classic)")
                             {
                                 location = location + "/aspnet-classic";
                             }
-                            if (platfm.Name == "ASP.NET Web Forms")
+                            if (menuPlatform.Name == "ASP.NET Web Forms")
                             {
                                 location = location + "/aspnet";
                             }
 
-                            else if (platfm.Name == "ASP.NET MVC")
+                            else if (menuPlatform.Name == "ASP.NET MVC")
                             {
                                 location = location + "/aspnetmvc";
                             }
-                            else if (platfm.Name == "ASP.NET MVC (Classic)")
+                            else if (menuPlatform.Name == "ASP.NET MVC (Classic)")
                             {
                                 location = location + "/aspnetmvc-classic";
                             }
-                            else if (platfm.Name == "Silverlight")
+                            else if (menuPlatform.Name == "Silverlight")
                             {
                                 location = location + "/silverlight";
                             }
-                            else if (platfm.Name == "Windows Forms")
+                            else if (menuPlatform.Name == "Windows Forms")
                             {
                                 location = location + "/windowsforms";
                             }
-                            else if (platfm.Name == "Windows Phone")
+                            else if (menuPlatform.Name == "Windows Phone")
                             {
                                 location = location + "/wp8";
                             }
-                            else if (platfm.Name == "WPF")
+                            else if (menuPlatform.Name == "WPF")
                             {
                                 location = location + "/wpf";
                             }
-                            else if (platfm.Name == "WinRT")
+                            else if (menuPlatform.Name == "WinRT")
                             {
                                 location = location + "/winrt";
                             }
-                            else if (platfm.Name == "JavaScript")
+                            else if (menuPlatform.Name == "JavaScript")
                             {
                                 location = location + "/js";
                             }
-                            else if (platfm.Name == "Universal")
+                            else if (menuPlatform.Name == "Universal")
                             {
                                 location = location + "/universal";
                             }
-                            else if (platfm.Name == "Android")
+                            else if (menuPlatform.Name == "Android")
                             {
                                 location = location + "/android";
                             }
-                            else if (platfm.Name == "UWP")
+                            else if (menuPlatform.Name == "UWP")
                             {
                                 location = location + "/universalwindows";
                             }
-                            else if (platfm.Name == "Xamarin")
+                            else if (menuPlatform.Name == "Xamarin")
                             {
                                 location = location + "/xamarin";
                             }
@@ -409,17 +409,17 @@ namespace Dashboard
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Read _Me")
                     {
-                        link = platfm.ReadMe.Link;
+                        link = menuPlatform.ReadMe.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "_Release Notes")
                     {
-                        link = platfm.ReleaseNotes.Link;
+                        link = menuPlatform.ReleaseNotes.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "_What's New")
                     {
-                        link = platfm.WhatsNew.Link;
+                        link = menuPlatform.WhatsNew.Link;
                         p.StartInfo.FileName = link.Location;
                     }
                     // Local WinRT samples require VS 2012, 2013 or 2015. When all three are
@@ -459,7 +459,7 @@ namespace Dashboard
                         // When the Flyout type cannot be resolved, local WinRT samples also
                         // require VS 2012 specifically. In that case the message is shown and no
                         // launch happens.
-                        if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run Locally _Installed Samples" && platformhead.Equals("WinRT") && !x && !Syncfusion.Install.Utils.IDE.IsVS2012Installed)
+                        if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Run Locally _Installed Samples" && platformhead.Equals("WinRT") && !isWindowsRuntimeAvailable && !Syncfusion.Install.Utils.IDE.IsVS2012Installed)
                         {
                             MessageBoxShow("Please install Visual Studio 2012 to run WinRT Sample Browser in Windows 8 machines.", "Information");
                         }
@@ -473,7 +473,7 @@ namespace Dashboard
                             {
                                 // If the Flyout type resolves, the OS side is satisfied, so the
                                 // failing part must be Visual Studio.
-                                if (x)
+                                if (isWindowsRuntimeAvailable)
                                 {
                                     MessageBoxShow("To run the universal app control sample browser, please install Visual Studio 2013 (Update 2) or later.", "Information");
                                     return;
@@ -551,7 +551,7 @@ namespace Dashboard
                                     // samples applies to both Windows Phone 8.1 sample items.
                                     if (!((Syncfusion.Install.Utils.IDE.IsVS2013Update2OrGreaterInstalled || Syncfusion.Install.Utils.IDE.IsVS2015Installed) && Type.GetType("Windows.UI.Xaml.Controls.Flyout, Windows.UI.Xaml, ContentType=WindowsRuntime", false) != null))
                                     {
-                                        if (x)
+                                        if (isWindowsRuntimeAvailable)
                                         {
                                             MessageBoxShow("To run the Windows Phone 8.1 sample browser, please install Visual Studio 2013 (Update 2) or later.", "Information");
                                             return;
@@ -594,7 +594,7 @@ namespace Dashboard
                                 if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "E_xplore Samples")
                                 {
 
-                                    link = platfm.LocateOnDisk.Link;                                   
+                                    link = menuPlatform.LocateOnDisk.Link;                                   
                                     Process.Start("explorer.exe", link.Location);
                                     // Restores the process-wide working directory that earlier
                                     // steps may have changed.
@@ -602,7 +602,7 @@ namespace Dashboard
                                 }
                                 else if ((sender as System.Windows.Controls.MenuItem).Header.ToString() == "Explore _Source")
                                 {
-                                    link = platfm.LocateSource.Link;                                  
+                                    link = menuPlatform.LocateSource.Link;                                  
                                     Process.Start("explorer.exe", link.Location);
                                     Environment.CurrentDirectory = dashboardDirectory;
                                 }
@@ -664,9 +664,9 @@ namespace Dashboard
                 // Each link whose DisplayName matches starts its own launch attempt.
                 foreach (DashBoardGenerator.Edition edition in tabDashBoard.EditionCollection)
                 {
-                    foreach (DashBoardGenerator.Platform platformm in edition.Platforms)
+                    foreach (DashBoardGenerator.Platform editionPlatform in edition.Platforms)
                     {
-                        foreach (DashBoardGenerator.Link linkk in platformm.Links)
+                        foreach (DashBoardGenerator.Link platformLink in editionPlatform.Links)
                         {
                             // The header is normalised inside the loop, so the access-key
                             // underscore is dropped before each comparison.
@@ -679,23 +679,23 @@ namespace Dashboard
                             {
                                 menuhead = "License Agreement";
                             }
-                            if (linkk.DisplayName == menuhead)
+                            if (platformLink.DisplayName == menuhead)
                             {
                                 try
                                 {
-                                    p.StartInfo.FileName = linkk.Location;
+                                    p.StartInfo.FileName = platformLink.Location;
                                     // An argument is passed only when the link has a non-null,
                                     // non-empty one.
-                                    if (linkk.Argument != string.Empty && linkk.Argument != null)
+                                    if (platformLink.Argument != string.Empty && platformLink.Argument != null)
                                     {
-                                        p.StartInfo.Arguments = linkk.Argument;
+                                        p.StartInfo.Arguments = platformLink.Argument;
                                     }
                                     // The target's folder becomes the working directory before the
                                     // start, and the code does not reset it here. A failure in
                                     // GetDirectoryName or Start leads to the catch.
                                     Environment.CurrentDirectory = Path.GetDirectoryName(p.StartInfo.FileName);
-                                    p.StartInfo.CreateNoWindow = linkk.CreateNoWindow;
-                                    if (linkk.CreateNoWindow)
+                                    p.StartInfo.CreateNoWindow = platformLink.CreateNoWindow;
+                                    if (platformLink.CreateNoWindow)
                                     {
                                         p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                     }
@@ -705,8 +705,8 @@ namespace Dashboard
                                 {
                                     // If launching the License Agreement fails, the current
                                     // working directory is opened instead. That is the target's
-                                    // folder when line 599 had already run.
-                                    if (linkk.DisplayName == "License Agreement")
+                                    // folder when it was already set above.
+                                    if (platformLink.DisplayName == "License Agreement")
                                     {
                                         try
                                         {
@@ -785,13 +785,13 @@ namespace Dashboard
                 {
                     foreach (DashBoardGenerator.Edition edition in tabDashBoard.EditionCollection)
                     {
-                        foreach (DashBoardGenerator.Platform platformm in edition.Platforms)
+                        foreach (DashBoardGenerator.Platform editionPlatform in edition.Platforms)
                         {
                             // Documentation links are looked up only under the pseudo-platforms
                             // named "OnlineDocumentation" and "OfflineDocumentation".
-                            if (platformm.Name == "OnlineDocumentation")
+                            if (editionPlatform.Name == "OnlineDocumentation")
                             {
-                                foreach (DashBoardGenerator.Link linkk in platformm.Links)
+                                foreach (DashBoardGenerator.Link platformLink in editionPlatform.Links)
                                 {
                                     string menuhead = (sender as System.Windows.Controls.MenuItem).Header.ToString();
                                     if (menuhead.Equals("_User Guide"))
@@ -805,13 +805,13 @@ namespace Dashboard
                                     else
                                         break;
 
-                                    if (linkk.DisplayName == menuhead)
+                                    if (platformLink.DisplayName == menuhead)
                                     {
-                                        p.StartInfo.FileName = linkk.Location;
+                                        p.StartInfo.FileName = platformLink.Location;
                                         // Here the argument is assigned unconditionally, so a null
                                         // link argument is passed through as is.
-                                        p.StartInfo.Arguments = linkk.Argument;
-                                        if (linkk.CreateNoWindow)
+                                        p.StartInfo.Arguments = platformLink.Argument;
+                                        if (platformLink.CreateNoWindow)
                                         {
                                             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                         }
@@ -823,9 +823,9 @@ namespace Dashboard
                                     }
                                 }
                             }
-                            if (platformm.Name == "OfflineDocumentation")
+                            if (editionPlatform.Name == "OfflineDocumentation")
                             {
-                                foreach (DashBoardGenerator.Link linkk in platformm.Links)
+                                foreach (DashBoardGenerator.Link platformLink in editionPlatform.Links)
                                 {
                                     string menuhead = (sender as System.Windows.Controls.MenuItem).Header.ToString();
                                     if (menuhead.Equals("_VS2005/VS2008 Class Reference"))
@@ -843,11 +843,11 @@ namespace Dashboard
                                     else
                                         break;
 
-                                    if (linkk.DisplayName == menuhead)
+                                    if (platformLink.DisplayName == menuhead)
                                     {
-                                        p.StartInfo.FileName = linkk.Location;
-                                        p.StartInfo.Arguments = linkk.Argument;
-                                        if (linkk.CreateNoWindow)
+                                        p.StartInfo.FileName = platformLink.Location;
+                                        p.StartInfo.Arguments = platformLink.Argument;
+                                        if (platformLink.CreateNoWindow)
                                         {
                                             p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                                         }
@@ -859,7 +859,7 @@ namespace Dashboard
                             // This general scan runs for every platform, including the
                             // documentation ones. The break after a launch leaves only the link
                             // loop, so a matching link under another platform starts again.
-                            foreach (DashBoardGenerator.Link link in platformm.Links)
+                            foreach (DashBoardGenerator.Link link in editionPlatform.Links)
                             {
                                 string menuhead = (sender as System.Windows.Controls.MenuItem).Header.ToString();
                                 if (menuhead.Equals("_CAB (Windows Forms)"))

@@ -565,7 +565,7 @@ namespace Dashboard
         /// This sets isESAvailable when any of the three named editions has at least one platform.
         /// Other edition names are ignored, and the flag is never cleared here.
         /// </summary>
-        private void checkIstalledEdition()
+        private void checkInstalledEdition()
         {
             // A null dashboard or edition collection leaves isESAvailable unchanged.
             if ((dashBoard != null) && (dashBoard.EditionCollection != null))

@@ -22,7 +22,7 @@ namespace Dashboard
     /// </summary>
     public partial class DashboardWindow : Syncfusion.Windows.Tools.Controls.ChromelessWindow, INotifyPropertyChanged
     {
-        private void AllighGroupBarItems(Edition p, Platform platform)
+        private void AlignGroupBarItems(Edition edition, Platform platform)
         {
             // Every optional button and separator is hidden first. The branches below then only
             // switch on what applies, so nothing from the previously selected platform stays

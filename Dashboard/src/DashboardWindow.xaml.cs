@@ -35,15 +35,15 @@ namespace Dashboard
             this.menuItemFile.Items.Add(menuItemExit);
            
             //Create Support Menu
-            MenuItem menulItemSupport = new MenuItem()
+            MenuItem menuItemSupport = new MenuItem()
             {
                 Header = "_Support",
                 Cursor = Cursors.Hand,
                 ItemContainerStyle = source["FirstLevelMenuItem"] as Style
             };
-            menulItemSupport.Click += menuItem_Click;
-            SetToolTipForMenuItem(menulItemSupport, "Contact our support team");
-            this.menuItemHelp.Items.Add(menulItemSupport);
+            menuItemSupport.Click += menuItem_Click;
+            SetToolTipForMenuItem(menuItemSupport, "Contact our support team");
+            this.menuItemHelp.Items.Add(menuItemSupport);
 
             //Create Tools and Help menus
             foreach (DashBoardGenerator.Edition edition in this.dashBoard.EditionCollection)

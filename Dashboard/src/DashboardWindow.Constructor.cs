@@ -43,7 +43,7 @@ namespace Dashboard
         /// What the update service answered: status, service pack link, link or service pack
         /// version, newest version.
         /// </summary>
-        private string[] Collection;
+        private string[] latestRevision;
 
         /// <summary>
         /// The resources that hold the menus' item style.
@@ -77,7 +77,7 @@ namespace Dashboard
                 CheckForSourceKey();
                 CreateMenus();
             }
-            checkIstalledEdition();
+            checkInstalledEdition();
         }
 
         [DllImport("wininet.dll")]
@@ -94,7 +94,7 @@ namespace Dashboard
             {
                 dashBoard.SelectedEdition = edition;
                 edition.SelectedPlatform = platform;
-                AllighGroupBarItems(edition, platform);
+                AlignGroupBarItems(edition, platform);
                 CheckRecommendedSoftware(platform.Name);
             }
         }

@@ -72,19 +72,19 @@ namespace Dashboard
                         string[] assemblyrevision = Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber.Split('.');
                         string[] productrevision = new string[0];
                         bool newVersionShown = false;
-                        // Without a connection, the service is not queried and Collection keeps
+                        // Without a connection, the service is not queried and latestRevision keeps
                         // whatever value it already had.
                         if (internetConnection)
-                            Collection = service.LatestRevision(Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber);
+                            latestRevision = service.LatestRevision(Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber);
 
                         // The service result is read by position. [0] is a status message, [1] is
                         // a link used for the service pack, [2] is a link or the service pack
                         // version, and [3] is the newest product version.
-                        if (Collection.Length != 0)
-                            productrevision = Collection[3].Split('.');
+                        if (latestRevision.Length != 0)
+                            productrevision = latestRevision[3].Split('.');
                         if (!service.isLatestRevision(Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber))
                         {
-                            if (productrevision.Length != 0 && !Collection[0].ToLower().Contains("you are up to date"))
+                            if (productrevision.Length != 0 && !latestRevision[0].ToLower().Contains("you are up to date"))
                             {
                                 if ((int.Parse(assemblyrevision[0]) < int.Parse(productrevision[0])) ||
                                     ((int.Parse(assemblyrevision[0]) == int.Parse(productrevision[0])) &&
@@ -97,9 +97,9 @@ namespace Dashboard
                                     // topview is marshalled back to the window's dispatcher.
                                     Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(()=>
                                     {
-                                        topview.link = Collection[2];
+                                        topview.link = latestRevision[2];
                                         topview.Width = 340;
-                                        topview.UpdateText.Text = "Your current version of Essential Studio is v" + Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber + ".\r\nA new version of Essential Studio is available: v" + Collection[3] + ".";
+                                        topview.UpdateText.Text = "Your current version of Essential Studio is v" + Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber + ".\r\nA new version of Essential Studio is available: v" + latestRevision[3] + ".";
                                         topview.UpdateText.Width = 280;
                                         topview.UpdateText.FontSize = 12;
                                         topview.RunStory();
@@ -116,14 +116,14 @@ namespace Dashboard
                         // The service pack branch is considered only when no new version was
                         // queued. The server message must also say the installed version is up to
                         // date.
-                        if (!newVersionShown && Collection[0].ToLower().Contains("you are up to date") && service.isSPLatestRevision(Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber))
+                        if (!newVersionShown && latestRevision[0].ToLower().Contains("you are up to date") && service.isSPLatestRevision(Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber))
                         {
 
                             Dispatcher.BeginInvoke(DispatcherPriority.Normal, (Action)(()=>
                             {
-                                topview.link = Collection[1];
+                                topview.link = latestRevision[1];
                                 topview.Width = 340;
-                                topview.UpdateText.Text = "Your current version of Essential Studio is v" + Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber + ".\r\nA new version v" + Collection[2] + " of the Service Pack is now\r\navailable.";
+                                topview.UpdateText.Text = "Your current version of Essential Studio is v" + Syncfusion.Install.Utils.EssentialStudio.CurrentVersion.VersionNumber + ".\r\nA new version v" + latestRevision[2] + " of the Service Pack is now\r\navailable.";
                                 topview.UpdateText.Width = 280;
                                 topview.UpdateText.FontSize = 12;
                                 topview.RunStory();
