@@ -3,7 +3,7 @@ namespace Tests
     using Xunit;
 
     /// <summary>
-    /// The library read as BuildManagerConsole, 021 and BuildManagerWindows read it, by a C# script run on the made-up machine.
+    /// The library read as BuildManagerConsole, DashboardGeneratorUtility and BuildManagerWindows read it, by a C# script run on the made-up machine.
     /// </summary>
     public class InstallInfoLibraryTests
     {

@@ -115,11 +115,11 @@ namespace DashboardGeneratorUtility
                     Environment.CurrentDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     if (File.Exists("DashboardGeneratorUtility.log"))
                     {
-                        File.AppendAllText(@"DashboardGeneratorUtility.log", @"Please create a support incident under Install and Configuration through our Direct-Trac Support System(http://www.syncfusion.com/Account/Logon?ReturnUrl=%2fsupport%2fdirecttrac). Also please attach this log file while creating incident. " + "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.AppendAllText(@"DashboardGeneratorUtility.log", @"Please create a support incident under Install and Configuration through our Direct-Trac Support System(http://www.syncfusion.com/Account/Logon?ReturnUrl=%2fsupport%2fdirecttrac). Also please attach this log file while creating incident. " + "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     else
                     {
-                        File.WriteAllText(@"DashboardGeneratorUtility.log", @"Please create a support incident under Install and Configuration through our Direct-Trac Support System(http://www.syncfusion.com/Account/Logon?ReturnUrl=%2fsupport%2fdirecttrac). Also please attach this log file while creating incident. " + "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message.ToString() + "\r\n\r\n" + new string('*', 65));
+                        File.WriteAllText(@"DashboardGeneratorUtility.log", @"Please create a support incident under Install and Configuration through our Direct-Trac Support System(http://www.syncfusion.com/Account/Logon?ReturnUrl=%2fsupport%2fdirecttrac). Also please attach this log file while creating incident. " + "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\nError Details : " + ex.Message + "\r\n\r\n" + new string('*', 65));
                     }
                     IsException = true;
                 }

@@ -1008,13 +1008,12 @@ namespace DashboardGeneratorUtility
 
                 #region Documentation Locations
 
-                string tempVersion = EssentialStudio.CurrentVersion.VersionNumber.ToString();
-                string version = tempVersion;
-                string[] strarr = version.Split('.');
-                string verno = string.Empty;
+                string version = EssentialStudio.CurrentVersion.VersionNumber;
+                string[] versionParts = version.Split('.');
+                string majorMinor = string.Empty;
                 for (int i = 0; i < 2; i++)
                 {
-                    verno += strarr[i];
+                    majorMinor += versionParts[i];
                 }
                 OnlineDocumentLocation = "http://help.syncfusion.com";
                 LocalDocumentLocation = "http://help.syncfusion.com/lightswitch";

@@ -90,11 +90,11 @@ namespace DashboardGeneratorUtility
                 // ends with a line of 65 asterisks that separates it from the next.
                 if (File.Exists("DashboardGeneratorUtility.log"))
                 {
-                    File.AppendAllText("DashboardGeneratorUtility.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new System.String('*', 65));
+                    File.AppendAllText("DashboardGeneratorUtility.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new System.String('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("DashboardGeneratorUtility.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new System.String('*', 65));
+                    File.WriteAllText("DashboardGeneratorUtility.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new System.String('*', 65));
                 }
                 Program.IsException = true;
             }
@@ -316,42 +316,42 @@ namespace DashboardGeneratorUtility
             try
             {
                 
-                string LocalMachineKey = string.Empty;
+                string platformList = string.Empty;
                 // The subkey path ends with the current version number, so only platforms
                 // registered for the running suite version are counted. Entries left by other
                 // versions on the same machine are ignored.
-                Microsoft.Win32.RegistryKey InstalledVersions = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions\\" + EssentialStudio.CurrentVersion.VersionNumber);
+                Microsoft.Win32.RegistryKey versionKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions\\" + EssentialStudio.CurrentVersion.VersionNumber);
 
-                // OpenSubKey returns null when the key is absent. In that case LocalMachineKey
+                // OpenSubKey returns null when the key is absent. In that case platformList
                 // stays empty and every "installed" flag keeps its false default.
-                if (InstalledVersions != null)
+                if (versionKey != null)
                 {
-                        LocalMachineKey = (InstalledVersions.GetValue("Essential Studio") as string) + ",";
+                        platformList = (versionKey.GetValue("Essential Studio") as string) + ",";
                         // Each value name under the version key is taken as a platform name. The
                         // "Essential Studio" value is the exception: its data is appended instead
                         // of its name, so that one value can list several platforms separated by
                         // commas.
-                        foreach (string Key in InstalledVersions.GetValueNames())
+                        foreach (string valueName in versionKey.GetValueNames())
                         {
-                            if (Key == "Essential Studio")
+                            if (valueName == "Essential Studio")
                             {
-                                LocalMachineKey = LocalMachineKey + (InstalledVersions.GetValue("Essential Studio") as string) + ",";
+                                platformList = platformList + (versionKey.GetValue("Essential Studio") as string) + ",";
                             }
                             else
                             {
-                                LocalMachineKey = LocalMachineKey + Key + ",";
+                                platformList = platformList + valueName + ",";
                             }
                         }
-                        InstalledVersions.Close();
+                        versionKey.Close();
 
                 }
 
                 // The collected names are matched one by one against fixed lower-case platform
                 // names. A missing registry key leaves an empty string, so nothing is marked
                 // installed, and the empty entry after the trailing comma matches no platform.
-                string[] SplitedStrings = LocalMachineKey.Split(new char[] { ',' });
+                string[] installedPlatforms = platformList.Split(new char[] { ',' });
                 {
-                    foreach (string platform in SplitedStrings)
+                    foreach (string platform in installedPlatforms)
                     {
                         // ToLower makes the comparison case-insensitive. An entry such as "WPF"
                         // and one such as "wpf" both set the same flag.
@@ -403,37 +403,38 @@ namespace DashboardGeneratorUtility
             {
                 if (File.Exists("DashboardGeneratorUtility.log"))
                 {
-                    File.AppendAllText("DashboardGeneratorUtility.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new System.String('*', 65));
+                    File.AppendAllText("DashboardGeneratorUtility.log", "\r\n\r\n" + "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new System.String('*', 65));
                 }
                 else
                 {
-                    File.WriteAllText("DashboardGeneratorUtility.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message.ToString() + "\r\n\r\n" + new System.String('*', 65));
+                    File.WriteAllText("DashboardGeneratorUtility.log", "Date Time : " + DateTime.Now.ToString() + "\r\n\r\n" + "Error Details : " + ex.Message + "\r\n\r\n" + new System.String('*', 65));
                 }
                 Program.IsException = true;
             }
             {
-                    // Avail counts how many platform families have at least one Src folder. Each
-                    // family adds at most one, because the inner loop breaks after the first
-                    // match. For example, Src folders under Web and WPF only give Avail = 2.
-                    int Avail = 0;
+                    // platformsWithSource counts how many platform families have at least one Src
+                    // folder. Each family adds at most one, because the inner loop breaks after the
+                    // first match. For example, Src folders under Web and WPF only give
+                    // platformsWithSource = 2.
+                    int platformsWithSource = 0;
                     {
                         string studioPath = EssentialStudio.CurrentVersion.StudioPath;
                         //Web Path
                         if (Directory.Exists(Path.Combine(studioPath, @"Web")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Web"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Web"));
+                            foreach (string dirName in productDirs)
                             {
                                 // The search pattern "Src*" matches any subfolder whose name
                                 // starts with "Src" inside each version folder of the platform.
                                 // GetDirectories only returns folders that exist, so the Exists
                                 // check below always passes.
-                                string[] VerDir = Directory.GetDirectories(dirName, "Src*");
-                                foreach (string srcDir in VerDir)
+                                string[] sourceDirs = Directory.GetDirectories(dirName, "Src*");
+                                foreach (string srcDir in sourceDirs)
                                 {
                                     if (Directory.Exists(srcDir))
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWebSource = true;
                                         break;
                                     }
@@ -443,15 +444,15 @@ namespace DashboardGeneratorUtility
                         //WPF Path
                         if (Directory.Exists(Path.Combine(studioPath, @"WPF")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"WPF"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"WPF"));
+                            foreach (string dirName in productDirs)
                             {
-                                string[] VerDir = Directory.GetDirectories(dirName, "Src*");
-                                foreach (string srcDir in VerDir)
+                                string[] sourceDirs = Directory.GetDirectories(dirName, "Src*");
+                                foreach (string srcDir in sourceDirs)
                                 {
                                     if (Directory.Exists(srcDir))
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWPFSource = true;
                                         break;
                                     }
@@ -461,15 +462,15 @@ namespace DashboardGeneratorUtility
                         //Silverlight_PATH
                         if (Directory.Exists(Path.Combine(studioPath, @"Silverlight")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Silverlight"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Silverlight"));
+                            foreach (string dirName in productDirs)
                             {
-                                string[] VerDir = Directory.GetDirectories(dirName, "Src*");
-                                foreach (string srcDir in VerDir)
+                                string[] sourceDirs = Directory.GetDirectories(dirName, "Src*");
+                                foreach (string srcDir in sourceDirs)
                                 {
                                     if (Directory.Exists(srcDir))
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isSilverlightSource = true;
                                         break;
                                     }
@@ -479,15 +480,15 @@ namespace DashboardGeneratorUtility
                         //Windows_PATH
                         if (Directory.Exists(Path.Combine(studioPath, @"Windows")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows"));
+                            foreach (string dirName in productDirs)
                             {
-                                string[] VerDir = Directory.GetDirectories(dirName, "Src*");
-                                foreach (string srcDir in VerDir)
+                                string[] sourceDirs = Directory.GetDirectories(dirName, "Src*");
+                                foreach (string srcDir in sourceDirs)
                                 {
                                     if (Directory.Exists(srcDir))
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWindowsSource = true;
                                         break;
                                     }
@@ -497,15 +498,15 @@ namespace DashboardGeneratorUtility
                         //MVC_PATH
                         if (Directory.Exists(Path.Combine(studioPath, @"MVC")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"MVC"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"MVC"));
+                            foreach (string dirName in productDirs)
                             {
-                                string[] VerDir = Directory.GetDirectories(dirName, "Src*");
-                                foreach (string srcDir in VerDir)
+                                string[] sourceDirs = Directory.GetDirectories(dirName, "Src*");
+                                foreach (string srcDir in sourceDirs)
                                 {
                                     if (Directory.Exists(srcDir))
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isMVCSource = true;
                                         break;
                                     }
@@ -517,13 +518,13 @@ namespace DashboardGeneratorUtility
                         // after the first version folder that has sources.
                         if (Directory.Exists(Path.Combine(studioPath, @"Android")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Android"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Android"));
+                            foreach (string dirName in productDirs)
                             {
                                 string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                 if(srcDir.Length>=1)
                                 {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isAndroidSource = true;
                                         break;
                                 }                                
@@ -536,13 +537,13 @@ namespace DashboardGeneratorUtility
                             // never examined, even when WP8 has no sources.
                             if (Directory.Exists(Path.Combine(studioPath, @"Windows Phone\WP8")))
                             {
-                                string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\WP8"));
-                                foreach (string dirName in AGDirs)
+                                string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\WP8"));
+                                foreach (string dirName in productDirs)
                                 {
                                     string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                     if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWPSource = true;
                                         break;
                                     }
@@ -550,13 +551,13 @@ namespace DashboardGeneratorUtility
                             }
                             else if (Directory.Exists(Path.Combine(studioPath, @"Windows Phone\WinRT")))
                             {
-                                string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\WinRT"));
-                                foreach (string dirName in AGDirs)
+                                string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\WinRT"));
+                                foreach (string dirName in productDirs)
                                 {
                                     string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                     if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWPSource = true;
                                         break;
                                     }
@@ -564,13 +565,13 @@ namespace DashboardGeneratorUtility
                             }
                             else if (Directory.Exists(Path.Combine(studioPath, @"Windows Phone\Silverlight")))
                             {
-                                string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\Silverlight"));
-                                foreach (string dirName in AGDirs)
+                                string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Windows Phone\Silverlight"));
+                                foreach (string dirName in productDirs)
                                 {
                                     string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                     if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWPSource = true;
                                         break;
                                     }
@@ -579,13 +580,13 @@ namespace DashboardGeneratorUtility
                         }
                         if (Directory.Exists(Path.Combine(studioPath, @"WinRT")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"WinRT"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"WinRT"));
+                            foreach (string dirName in productDirs)
                             {
                                 string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                 if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isWinRTSource = true;
                                         break;
                                     }
@@ -593,13 +594,13 @@ namespace DashboardGeneratorUtility
                         }
                         if (Directory.Exists(Path.Combine(studioPath, @"EJ.MVC")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"EJ.MVC"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"EJ.MVC"));
+                            foreach (string dirName in productDirs)
                             {
                                 string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                 if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isEJMVCSource = true;
                                         break;
                                     }
@@ -607,13 +608,13 @@ namespace DashboardGeneratorUtility
                         }
                         if (Directory.Exists(Path.Combine(studioPath, @"EJ.WEB")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"EJ.WEB"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"EJ.WEB"));
+                            foreach (string dirName in productDirs)
                             {
                                 string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                 if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isEJWEBSource = true;
                                         break;
                                     }
@@ -621,21 +622,21 @@ namespace DashboardGeneratorUtility
                         }
                         if (Directory.Exists(Path.Combine(studioPath, @"Universal Windows")))
                         {
-                            string[] AGDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Universal Windows"));
-                            foreach (string dirName in AGDirs)
+                            string[] productDirs = Directory.GetDirectories(Path.Combine(studioPath, @"Universal Windows"));
+                            foreach (string dirName in productDirs)
                             {
                                 string[] srcDir = Directory.GetDirectories(dirName, "Src*");
                                 if (srcDir.Length >= 1)
                                     {
-                                        Avail++;
+                                        platformsWithSource++;
                                         isUWPSource = true;
                                         break;
                                     }
                             }
                         }
                         // For JavaScript and PHP, the platform folder alone counts as source.
-                        // These two flags do not add to Avail, so on their own they never set
-                        // source.
+                        // These two flags do not add to platformsWithSource, so on their own they
+                        // never set source.
                         if (Directory.Exists(Path.Combine(studioPath, @"JavaScript")))
                         {
                             isJSSource = true;
@@ -646,8 +647,8 @@ namespace DashboardGeneratorUtility
                         }
 
                         // source is true when any counted platform family has sources, that is,
-                        // when Avail is one or more.
-                        if (Avail >= 1)
+                        // when platformsWithSource is one or more.
+                        if (platformsWithSource >= 1)
                         {
                             source = true;
                         }
