@@ -12,7 +12,7 @@ namespace InstallInfoGenerator
     class Browser
     {
         private string Version;
-        private string Path;
+        private string operaPath;
         RegistryKey key;
 
         //-- Checking Browsers--//
@@ -152,8 +152,8 @@ namespace InstallInfoGenerator
                 key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Wow6432Node\Netscape\Netscape Navigator\Opera\main");
                 if (key != null)
                 {
-                    Path = key.GetValue("install directory") as string;
-                    if (!string.IsNullOrEmpty(Path))
+                    operaPath = key.GetValue("install directory") as string;
+                    if (!string.IsNullOrEmpty(operaPath))
                     {
                         // IntPtr.Size is 4 only when the process runs as 32-bit, so a 64-bit
                         // process never reads the Opera version.
@@ -161,11 +161,11 @@ namespace InstallInfoGenerator
                         {
                             // This is plain concatenation, so the install directory value must end
                             // with a separator for the file to be found.
-                            Path = Path + "Opera.exe";
-                            if (File.Exists(Path))
+                            operaPath = operaPath + "Opera.exe";
+                            if (File.Exists(operaPath))
                             {
-                                FileVersionInfo FileInfo = FileVersionInfo.GetVersionInfo(Path);
-                                isOperainstalledVersion = FileInfo.ProductVersion;
+                                FileVersionInfo operaVersionInfo = FileVersionInfo.GetVersionInfo(operaPath);
+                                isOperainstalledVersion = operaVersionInfo.ProductVersion;
                             }
                         }
                     }

@@ -23,7 +23,7 @@ namespace InstallInfoGenerator
         private string path;
         private string platforms = string.Empty;
         private string installedPlatforms = string.Empty;
-        private string verionsInstalled;
+        private string listedVersion;
         private int checkSiblingNode;
 
         /// <summary>
@@ -152,34 +152,34 @@ namespace InstallInfoGenerator
             XmlElement member;
             XmlElement element;
             string root = "EssentialStudio";
-            string node = "Version";
-            XmlNodeList xml = doc.SelectNodes("//EssentialStudios");
-            foreach (XmlNode EssentialStudios in xml)
+            string versionAttribute = "Version";
+            XmlNodeList essentialStudiosNodes = doc.SelectNodes("//EssentialStudios");
+            foreach (XmlNode EssentialStudios in essentialStudiosNodes)
             {
                 // checkSiblingNode is incremented only in SamplesLocation, so it stays 0
                 // throughout InstallLocation.
-                XmlNode node1 = doc.GetElementsByTagName(root)[checkSiblingNode];
+                XmlNode versionEntry = doc.GetElementsByTagName(root)[checkSiblingNode];
                 // The loop stops at an entry that already holds this version, which then gets the
-                // path below; otherwise verionsInstalled holds the Version of the last child.
-                foreach (XmlNode info1 in xml[0].ChildNodes)
+                // path below; otherwise listedVersion holds the Version of the last child.
+                foreach (XmlNode entry in essentialStudiosNodes[0].ChildNodes)
                 {
-                    if (node1 != null)
+                    if (versionEntry != null)
                     {
-                        XmlNodeReader reader = new XmlNodeReader(info1);
+                        XmlNodeReader reader = new XmlNodeReader(entry);
                         reader.Read();
-                        verionsInstalled = reader.GetAttribute("Version");
+                        listedVersion = reader.GetAttribute("Version");
                         reader.Close();
-                        if (verionsInstalled == version)
+                        if (listedVersion == version)
                         {
-                            node1 = info1;
+                            versionEntry = entry;
                             break;
                         }
                     }
                 }
-                if (verionsInstalled != version)
+                if (listedVersion != version)
                 {
                     member = doc.CreateElement(root);
-                    member.SetAttribute(node, version);
+                    member.SetAttribute(versionAttribute, version);
                     element = doc.CreateElement("Keys");
                     member.AppendChild(element);
                     element = doc.CreateElement(PathType);
@@ -201,7 +201,7 @@ namespace InstallInfoGenerator
                 {
                     element = doc.CreateElement(PathType);
                     element.InnerText = path;
-                    node1.AppendChild(element);
+                    versionEntry.AppendChild(element);
                 }
             }
             doc.Save(filename);
@@ -216,38 +216,38 @@ namespace InstallInfoGenerator
             XmlElement member;
             XmlElement element;
             string root = "EssentialStudio";
-            string node = "Version";
-            XmlNodeList xml = doc.SelectNodes("//EssentialStudios");
-            foreach (XmlNode issamplePath in xml)
+            string versionAttribute = "Version";
+            XmlNodeList essentialStudiosNodes = doc.SelectNodes("//EssentialStudios");
+            foreach (XmlNode EssentialStudios in essentialStudiosNodes)
             {
-                bool issample = true;
-                XmlNode node1 = doc.GetElementsByTagName(root)[checkSiblingNode];
-                foreach (XmlNode info1 in xml[0].ChildNodes)
+                bool versionNotListed = true;
+                XmlNode versionEntry = doc.GetElementsByTagName(root)[checkSiblingNode];
+                foreach (XmlNode entry in essentialStudiosNodes[0].ChildNodes)
                 {
-                    if (node1 != null)
+                    if (versionEntry != null)
                     {
-                        XmlNodeReader reader = new XmlNodeReader(info1);
+                        XmlNodeReader reader = new XmlNodeReader(entry);
                         reader.Read();
-                        verionsInstalled = reader.GetAttribute("Version");
+                        listedVersion = reader.GetAttribute("Version");
                         reader.Close();
-                        if (verionsInstalled == version)
+                        if (listedVersion == version)
                         {
                             // Entries made by either parse method hold a SamplePath element.
-                            info1[PathType].InnerText = path;
-                            issample = false;
+                            entry[PathType].InnerText = path;
+                            versionNotListed = false;
                         }
                     }
                 }
                 // When no entry matches the version, a new entry holding just the sample path is
                 // added.
-                if (issample)
+                if (versionNotListed)
                 {
                     member = doc.CreateElement(root);
-                    member.SetAttribute(node, version);
+                    member.SetAttribute(versionAttribute, version);
                     element = doc.CreateElement(PathType);
                     element.InnerText = path;
                     member.AppendChild(element);
-                    issamplePath.AppendChild(member);
+                    EssentialStudios.AppendChild(member);
                 }
                 // The file is saved once for each EssentialStudios node.
                 doc.Save(filename);

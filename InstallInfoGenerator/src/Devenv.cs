@@ -339,13 +339,13 @@ namespace InstallInfoGenerator
                             // Every dotted part is tested, not just the build part. For example,
                             // "12.0.31101.0" matches on 31101, while parts 12 and 0 pass every
                             // test without a match.
-                            foreach (string str in pkgVersionArray)
+                            foreach (string versionPart in pkgVersionArray)
                             {
                                 // The thresholds are tested from highest to lowest, so one version
                                 // part matches only the newest update it reaches. The break then
                                 // stops testing that version's remaining parts. For example, 31101
                                 // sets only Update4, not Update3 or Update1.
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 40629))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 40629))
                                 {
                                     isVS2013Update5Installed = is2013installedPath;
                                     break;
@@ -353,24 +353,24 @@ namespace InstallInfoGenerator
                                 // Because of the break above, a package at 40629 or later never
                                 // sets this field. Two separate update packages are needed to set
                                 // two fields.
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 31101))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 31101))
                                 {
                                     isVS2013Update4Installed = is2013installedPath;
                                     break;
                                 }
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 30723))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 30723))
                                 {
                                     isVS2013Update3Installed = is2013installedPath;
                                     break;
                                 }
                                 // This band sets isVS2013UpdatesInstalled, and XMLParse writes
                                 // that field under the VS2013Update2 element.
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 30324))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 30324))
                                 {
                                     isVS2013UpdatesInstalled = is2013installedPath;
                                     break;
                                 }
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 30110))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 30110))
                                 {
                                     isVS2013Update1Installed = is2013installedPath;
                                     break;
@@ -400,26 +400,26 @@ namespace InstallInfoGenerator
                             packageName = (string)key.OpenSubKey(subKeyName).GetValue("PackageName");
                             packageVersion = (string)key.OpenSubKey(subKeyName).GetValue("PackageVersion");
                             string[] pkgVersionArray = packageVersion.Split('.');
-                            foreach (string str in pkgVersionArray)
+                            foreach (string versionPart in pkgVersionArray)
                             {
                                 // A part of 61030 or higher sets only Update4. Lower bands are
                                 // reached only by versions below each higher threshold.
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 61030))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 61030))
                                 {
                                     isVS2012Update4Installed = is2012installedPath;
                                     break;
                                 }
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 60610))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 60610))
                                 {
                                     isVS2012Update3Installed = is2012installedPath;
                                     break;
                                 }
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 60315))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 60315))
                                 {
                                     isVS2012Update2Installed = is2012installedPath;
                                     break;
                                 }
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 51106))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 51106))
                                 {
                                     isVS2012Update1Installed = is2012installedPath;
                                     break;
@@ -450,12 +450,12 @@ namespace InstallInfoGenerator
                             packageName = (string)key.OpenSubKey(subKeyName).GetValue("PackageName");
                             packageVersion = (string)key.OpenSubKey(subKeyName).GetValue("PackageVersion");
                             string[] pkgVersionArray = packageVersion.Split('.');
-                            foreach (string str in pkgVersionArray)
+                            foreach (string versionPart in pkgVersionArray)
                             {
                                 // Any part of 24720 or higher sets Update1. A version that also
                                 // reaches 25425 is matched again by the second pass, so both
                                 // fields can be set from one package.
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 24720))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 24720))
                                 {
                                     isVS2015Update1Installed = is2015installedPath;
                                     break;
@@ -483,9 +483,9 @@ namespace InstallInfoGenerator
                             packageName = (string)key.OpenSubKey(subKeyName).GetValue("PackageName");
                             packageVersion = (string)key.OpenSubKey(subKeyName).GetValue("PackageVersion");
                             string[] pkgVersionArray = packageVersion.Split('.');
-                            foreach (string str in pkgVersionArray)
+                            foreach (string versionPart in pkgVersionArray)
                             {
-                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(str) >= 25425))
+                                if ((packageName.ToLower().Contains("update")) && (Convert.ToInt32(versionPart) >= 25425))
                                 {
                                     isVS2015Update3Installed = is2015installedPath;
                                     break;

@@ -86,11 +86,11 @@ namespace InstallInfoGenerator
                 if (jdkKey != null)
                 {
                     RegistryKey versionKey;
-                    foreach (string str in jdkKey.GetValueNames())
+                    foreach (string valueName in jdkKey.GetValueNames())
                     {
                         // Only the presence of a value named CurrentVersion is tested. Its content
                         // is never read, and subkeys 1.7 and then 1.8 are probed by fixed name.
-                        if (str.Equals("CurrentVersion"))
+                        if (valueName.Equals("CurrentVersion"))
                         {
                             jdkinstalledVersion = "1.7";
                             versionKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);

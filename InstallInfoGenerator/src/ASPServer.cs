@@ -12,10 +12,10 @@ namespace InstallInfoGenerator
     class ASPServer
     {
         /// <summary>
-        /// Path is shared by all three lookups and is overwritten at the start of each one. It
-        /// carries no state from one method to the next.
+        /// webServerPath is shared by all three lookups and is overwritten at the start of each one.
+        /// It carries no state from one method to the next.
         /// </summary>
-        private string Path = "";
+        private string webServerPath = "";
         RegistryKey key;
         string isGetVS2008ASPServerPath;
         string isGetVS2010ASPServer20Path, isGetVS2010ASPServer40Path;
@@ -44,29 +44,29 @@ namespace InstallInfoGenerator
                 // A missing "Path" value gives null. Formatting null yields
                 // "\WebDev.WebServer.EXE", so the first existence check fails and the fallback is
                 // used.
-                Path = (string)key.GetValue("Path");
-                if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", Path)))
+                webServerPath = (string)key.GetValue("Path");
+                if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", webServerPath)))
                 {
                     // TrimEnd stops a registry value that ends in a backslash from producing a
                     // doubled separator in the stored path.
-                    isGetVS2008ASPServerPath = System.IO.Path.Combine(Path.TrimEnd('\\'), "WebDev.WebServer.EXE");
+                    isGetVS2008ASPServerPath = System.IO.Path.Combine(webServerPath.TrimEnd('\\'), "WebDev.WebServer.EXE");
                     return;
                 }
                 // The relative part ends in a backslash, so Combine keeps it and the EndsWith test
                 // holds for this literal.
-                Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\9.0\");
-                if (Path.EndsWith(@"\") && System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", Path)))
+                webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\9.0\");
+                if (webServerPath.EndsWith(@"\") && System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", webServerPath)))
                 {
-                    isGetVS2008ASPServerPath = System.IO.Path.Combine(Path.TrimEnd('\\'), "WebDev.WebServer.EXE");
+                    isGetVS2008ASPServerPath = System.IO.Path.Combine(webServerPath.TrimEnd('\\'), "WebDev.WebServer.EXE");
                     return;
                 }
             }
             else
             {
-                Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\9.0\");
-                if (Path.EndsWith(@"\") && System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", Path)))
+                webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\9.0\");
+                if (webServerPath.EndsWith(@"\") && System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer.EXE", webServerPath)))
                 {
-                    isGetVS2008ASPServerPath = System.IO.Path.Combine(Path.TrimEnd('\\'), "WebDev.WebServer.EXE");
+                    isGetVS2008ASPServerPath = System.IO.Path.Combine(webServerPath.TrimEnd('\\'), "WebDev.WebServer.EXE");
                 }
             }
         }
@@ -75,36 +75,36 @@ namespace InstallInfoGenerator
         {
             // Both server executables live in one folder. They are checked independently, so
             // either one, both or neither can be recorded.
-            Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\10.0");
-            if (Path == null)
+            webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\10.0");
+            if (webServerPath == null)
             {
-                Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Microsoft Shared\DevServer\10.0");
+                webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Microsoft Shared\DevServer\10.0");
             }
-            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer20.EXE", Path)))
+            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer20.EXE", webServerPath)))
             {
-                isGetVS2010ASPServer20Path = System.IO.Path.Combine(Path, "WebDev.WebServer20.EXE");
+                isGetVS2010ASPServer20Path = System.IO.Path.Combine(webServerPath, "WebDev.WebServer20.EXE");
             }
-            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer40.EXE", Path)))
+            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer40.EXE", webServerPath)))
             {
-                isGetVS2010ASPServer40Path = System.IO.Path.Combine(Path, "WebDev.WebServer40.EXE");
+                isGetVS2010ASPServer40Path = System.IO.Path.Combine(webServerPath, "WebDev.WebServer40.EXE");
             }
         }
 
         public void GetVS2012ASPServerPath()
         {
             // This is the 11.0 folder, checked the same way as the 10.0 lookup.
-            Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\11.0");
-            if (Path == null)
+            webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Common Files\Microsoft Shared\DevServer\11.0");
+            if (webServerPath == null)
             {
-                Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Microsoft Shared\DevServer\11.0");
+                webServerPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), @"Microsoft Shared\DevServer\11.0");
             }
-            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer20.EXE", Path)))
+            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer20.EXE", webServerPath)))
             {
-                isGetVS2012ASPServer20Path = System.IO.Path.Combine(Path, "WebDev.WebServer20.EXE");
+                isGetVS2012ASPServer20Path = System.IO.Path.Combine(webServerPath, "WebDev.WebServer20.EXE");
             }
-            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer40.EXE", Path)))
+            if (System.IO.File.Exists(string.Format("{0}\\WebDev.WebServer40.EXE", webServerPath)))
             {
-                isGetVS2012ASPServer40Path = System.IO.Path.Combine(Path, "WebDev.WebServer40.EXE");
+                isGetVS2012ASPServer40Path = System.IO.Path.Combine(webServerPath, "WebDev.WebServer40.EXE");
             }
         }
 
