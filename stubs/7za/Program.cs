@@ -1,6 +1,6 @@
-// Stand-in for 7-Zip's Windows 7za.exe, which folder 005 runs from [TempFolder]Install\. It hands its
-// arguments on to Debian's p7zip 7za, with the backslashes in paths turned into real separators,
-// and returns its exit code.
+// Stand-in for 7-Zip's Windows 7za.exe, which ExtractZipFilesBasedOnFeature runs from
+// [TempFolder]Install\. It hands its arguments on to Debian's p7zip 7za, with the backslashes in
+// paths turned into real separators, and returns its exit code.
 namespace SevenZip
 {
     using System.Diagnostics;

@@ -1,6 +1,7 @@
 // Stand-in for the assembly manager console (Utilities\Assembly Manager\assemblymanagerconsole.exe),
-// which folders 008, 020 and 026 start and which is not in this repository. It checks its
-// arguments, prints what it was asked to do and exits 0, or 1 on a bad argument; it touches no GAC.
+// which AssemblyManagerRemoveVersion, AssemblyManagerInstall and AssemblyManagerRemoveAll start and
+// which is not in this repository. It checks its arguments, prints what it was asked to do and exits
+// 0, or 1 on a bad argument; it touches no GAC.
 namespace AssemblyManagerConsole
 {
     using System;

@@ -78,21 +78,21 @@ namespace Syncfusion.AssemblyManagerRemoveAll
                     }
                     // Seeds a new log with an empty Actions root so the Load and SelectSingleNode
                     // calls below find it.
-                    XmlDocument x = new XmlDocument();
-                    x.LoadXml(@"<Actions></Actions>");
-                    x.Save(strLogFile);
+                    XmlDocument newLog = new XmlDocument();
+                    newLog.LoadXml(@"<Actions></Actions>");
+                    newLog.Save(strLogFile);
                 }
                 XmlDocument doc = new XmlDocument();
                 doc.Load(strLogFile);
                 // Fails if the existing log's root element is not named Actions.
-                XmlNode dsSuccess = doc.SelectSingleNode("Actions").AppendChild(doc.CreateElement("Action"));
+                XmlNode actionNode = doc.SelectSingleNode("Actions").AppendChild(doc.CreateElement("Action"));
                 System.Xml.XmlAttribute xmlNew = doc.CreateAttribute("Name");
                 xmlNew.Value = "Assembly Manager RemoveAll";
-                dsSuccess.Attributes.Append(xmlNew);
-                dsSuccess.AppendChild(doc.CreateElement("Status")).InnerText = "Success";
-                dsSuccess.AppendChild(doc.CreateElement("Failedlog")).InnerText = string.Empty;
-                dsSuccess.AppendChild(doc.CreateElement("Description")).InnerText = "Uninstalling Syncfusion assemblies from GAC.";
-                dsSuccess.AppendChild(doc.CreateElement("Suggestions")).InnerText = string.Empty;
+                actionNode.Attributes.Append(xmlNew);
+                actionNode.AppendChild(doc.CreateElement("Status")).InnerText = "Success";
+                actionNode.AppendChild(doc.CreateElement("Failedlog")).InnerText = string.Empty;
+                actionNode.AppendChild(doc.CreateElement("Description")).InnerText = "Uninstalling Syncfusion assemblies from GAC.";
+                actionNode.AppendChild(doc.CreateElement("Suggestions")).InnerText = string.Empty;
                 doc.Save(strLogFile);
             }
             // Always returns Success, even when the tool fails, so the installation carries on and
@@ -108,22 +108,22 @@ namespace Syncfusion.AssemblyManagerRemoveAll
                 {
                     Directory.CreateDirectory(pfiles_path + @"Infrastructure\Install Log");
                 }
-                XmlDocument x = new XmlDocument();
-                x.LoadXml(@"<Actions></Actions>");
-                x.Save(strLogFile);
+                XmlDocument newLog = new XmlDocument();
+                newLog.LoadXml(@"<Actions></Actions>");
+                newLog.Save(strLogFile);
             }
             XmlDocument doc = new XmlDocument();
             doc.Load(strLogFile);
-            XmlNode dsSuccess = doc.SelectSingleNode("Actions").AppendChild(doc.CreateElement("Action"));
+            XmlNode actionNode = doc.SelectSingleNode("Actions").AppendChild(doc.CreateElement("Action"));
             System.Xml.XmlAttribute xmlNew = doc.CreateAttribute("Name");
             xmlNew.Value = "Assembly Manager RemoveAll";
-            dsSuccess.Attributes.Append(xmlNew);
-            dsSuccess.AppendChild(doc.CreateElement("Status")).InnerText = "Failed";
-            dsSuccess.AppendChild(doc.CreateElement("Failedlog")).InnerText = ErrorMeg;
-            dsSuccess.AppendChild(doc.CreateElement("Description")).InnerText = "Uninstalling Syncfusion assemblies from GAC.";
+            actionNode.Attributes.Append(xmlNew);
+            actionNode.AppendChild(doc.CreateElement("Status")).InnerText = "Failed";
+            actionNode.AppendChild(doc.CreateElement("Failedlog")).InnerText = ErrorMeg;
+            actionNode.AppendChild(doc.CreateElement("Description")).InnerText = "Uninstalling Syncfusion assemblies from GAC.";
             // The Suggestions text is written as is, with its marker words embedded; it stays on
             // one line, so edit it with care.
-            dsSuccess.AppendChild(doc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose available in below location breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure the following files exist in the below location. orderlistromanlistitemAssemblyManagerConsole.exelistitemcloselistitemAssemblies.xmllistitemcloselistitemSyncGacutil.exelistitemcloselistitemSyncGacutil_40.exelistitemcloseorderlistcloselistitemcloselistitemEnsure that your projects run by referring to the assemblies from GAC.listitemcloselistitemClose all applications that use the Syncfusion assemblies from GAC.listitemcloselistitemRun tagboldAssemblyManagerWindows.exetagboldclose from {Installed Location}\\Utilities\\Assembly Manager location.listitemcloselistitemSelect tagboldRemove all versionstagboldclose and click tagboldPerform Actiontagboldclose.listitemcloselistitemCheck the tagboldAssemblyManager.logtagboldclose file if you face any errors. listitemcloseorderlistclose";
+            actionNode.AppendChild(doc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose available in below location breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure the following files exist in the below location. orderlistromanlistitemAssemblyManagerConsole.exelistitemcloselistitemAssemblies.xmllistitemcloselistitemSyncGacutil.exelistitemcloselistitemSyncGacutil_40.exelistitemcloseorderlistcloselistitemcloselistitemEnsure that your projects run by referring to the assemblies from GAC.listitemcloselistitemClose all applications that use the Syncfusion assemblies from GAC.listitemcloselistitemRun tagboldAssemblyManagerWindows.exetagboldclose from {Installed Location}\\Utilities\\Assembly Manager location.listitemcloselistitemSelect tagboldRemove all versionstagboldclose and click tagboldPerform Actiontagboldclose.listitemcloselistitemCheck the tagboldAssemblyManager.logtagboldclose file if you face any errors. listitemcloseorderlistclose";
             doc.Save(strLogFile);
         }
         private static void IncrementProgress(Session session, int ticks)

@@ -70,7 +70,7 @@ namespace Syncfusion.InstallInfoLibraryUninstall
 
             // Each name is appended to path with no separator, so PROGRAMINSTALLEDPATH must end
             // with a backslash. The same holds for SamplesFolderpath below.
-            string[] getDependENTFolder = new string[]
+            string[] dependentFolders = new string[]
                                        { 
                                             "Assemblies", 
                                               "Assemblies for Silverlight4",
@@ -92,7 +92,7 @@ namespace Syncfusion.InstallInfoLibraryUninstall
                                               "Assemblies for WinRT",
                                          };
 
-            string[] getSamplesFolder = new string[]
+            string[] samplesFolders = new string[]
                                        { 
                                               "Common",
                                               "Config",
@@ -107,15 +107,15 @@ namespace Syncfusion.InstallInfoLibraryUninstall
                                               null,
                                         };
 
-            for (int i = 0; i < getDependENTFolder.Length; i++)
+            for (int i = 0; i < dependentFolders.Length; i++)
             {
-                if (Directory.Exists(path + getDependENTFolder[i]))
+                if (Directory.Exists(path + dependentFolders[i]))
                 {
                     // A folder in use or without permission throws. The error is ignored so the
                     // remaining folders are still attempted.
                     try
                     {
-                        Directory.Delete(path + getDependENTFolder[i], true);
+                        Directory.Delete(path + dependentFolders[i], true);
                     }
                     catch (System.Exception)
                     { 
@@ -124,13 +124,13 @@ namespace Syncfusion.InstallInfoLibraryUninstall
 
             }
 
-            for (int i = 0; i < getSamplesFolder.Length; i++)
+            for (int i = 0; i < samplesFolders.Length; i++)
             {
-                if (Directory.Exists(SamplesFolderpath + getSamplesFolder[i]))
+                if (Directory.Exists(SamplesFolderpath + samplesFolders[i]))
                 {
                     try
                     {
-                        Directory.Delete(SamplesFolderpath + getSamplesFolder[i], true);
+                        Directory.Delete(SamplesFolderpath + samplesFolders[i], true);
                     }
                     catch (System.Exception)
                     { 

@@ -89,12 +89,12 @@ namespace Syncfusion.InstallInfoUpdater
                 // With no resolver, loading the log never fetches external DTDs or entities.
                 xmldoc.XmlResolver = null;
                 xmldoc.Load(installationlog);
-                XmlNode Action = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
-                Action.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "InstallInfo Updater";
-                Action.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Success";
-                Action.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = string.Empty;
-                Action.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Generating InstallInfo.xml.";
-                Action.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = string.Empty;
+                XmlNode actionNode = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
+                actionNode.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "InstallInfo Updater";
+                actionNode.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Success";
+                actionNode.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = string.Empty;
+                actionNode.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Generating InstallInfo.xml.";
+                actionNode.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = string.Empty;
                 xmldoc.Save(installationlog);
             }
             
@@ -122,14 +122,14 @@ namespace Syncfusion.InstallInfoUpdater
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.XmlResolver = null;
             xmldoc.Load(installationlog);
-            XmlNode Action = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
-            Action.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "InstallInfo Updater";
-            Action.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Failed";
-            Action.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
-            Action.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Generating InstallInfo.xml.";
+            XmlNode actionNode = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
+            actionNode.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "InstallInfo Updater";
+            actionNode.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Failed";
+            actionNode.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
+            actionNode.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Generating InstallInfo.xml.";
             // The listitem, orderlist and tagbold words are inline markers that whatever reads
             // this log uses to format the text.
-            Action.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure the following files exist in the below location. orderlistromanlistitemInstallInfoTemplat.xml.listitemcloselistitemInstallInfo Generater.exe.listitemcloselistitem2.0\\InstallInfoLibrary.dlll.istitemcloselistitem4.0\\InstallInfoLibrary.dll.   {Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloseorderlistcloselistitemcloselistitemTo generate the tagboldInstallInfo.xmltagboldclose follow, the steps below: orderlistromanlistitemRun the command prompt with administrator privileges.listitemcloselistitemRun tagboldInstallInfoGenerator.exetagboldclose with the tagboldfalsetagboldclose and reinstall arguments.listitemcloseEg: InstallInfoGenerator.exe false reinstallorderlistcloselistitemcloselistitemCheck the InstallInfo.log file if you face any errors.listitemcloseorderlistclose";
+            actionNode.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure the following files exist in the below location. orderlistromanlistitemInstallInfoTemplat.xml.listitemcloselistitemInstallInfo Generater.exe.listitemcloselistitem2.0\\InstallInfoLibrary.dlll.istitemcloselistitem4.0\\InstallInfoLibrary.dll.   {Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloseorderlistcloselistitemcloselistitemTo generate the tagboldInstallInfo.xmltagboldclose follow, the steps below: orderlistromanlistitemRun the command prompt with administrator privileges.listitemcloselistitemRun tagboldInstallInfoGenerator.exetagboldclose with the tagboldfalsetagboldclose and reinstall arguments.listitemcloseEg: InstallInfoGenerator.exe false reinstallorderlistcloselistitemcloselistitemCheck the InstallInfo.log file if you face any errors.listitemcloseorderlistclose";
             xmldoc.Save(installationlog);
         }
 

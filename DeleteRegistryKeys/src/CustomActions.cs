@@ -75,11 +75,11 @@ namespace Syncfusion.DeleteRegistryKeys
                 // the whole Keys key goes.
                 if (rkCountCU == 0)
                 {
-                    RegistryKey rkFCU = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
+                    RegistryKey currentUserVersions = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
                     // Reached even when the Keys key could not be opened, since the count stays 0;
-                    // rkFCU is then null or lacks Keys, and the throw is swallowed by the catch
-                    // below.
-                    rkFCU.DeleteSubKeyTree("Keys");
+                    // currentUserVersions is then null or lacks Keys, and the throw is swallowed by the
+                    // catch below.
+                    currentUserVersions.DeleteSubKeyTree("Keys");
                 }
             }
             catch (System.Exception)
@@ -131,14 +131,14 @@ namespace Syncfusion.DeleteRegistryKeys
                 {
                     // Tries the 32-bit view first and falls back to the native path, matching the
                     // order used to open Keys above.
-                    RegistryKey rkFLM = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
-                    if (rkFLM == null)
+                    RegistryKey localMachineVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
+                    if (localMachineVersions == null)
                     {
-                        rkFLM = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
+                        localMachineVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Syncfusion\\Essential Suite\\InstalledVersions", RegistryKeyPermissionCheck.ReadWriteSubTree, System.Security.AccessControl.RegistryRights.Delete);
                     }
-                    // If neither InstalledVersions path opens, rkFLM is null and the throw is
-                    // absorbed by the catch, which still reports success.
-                    rkFLM.DeleteSubKeyTree("Keys");
+                    // If neither InstalledVersions path opens, localMachineVersions is null and the
+                    // throw is absorbed by the catch, which still reports success.
+                    localMachineVersions.DeleteSubKeyTree("Keys");
                 }
             }
             catch (System.Exception)

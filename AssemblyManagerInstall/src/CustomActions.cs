@@ -108,13 +108,13 @@ namespace Syncfusion.AssemblyManagerInstall
                 xmldoc.Load(path);
                 // An existing log must have an Actions root element, otherwise SelectSingleNode
                 // returns null and this line throws.
-                XmlNode action1 = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
-                action1.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "Assembly Manager Install";
+                XmlNode actionNode = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
+                actionNode.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "Assembly Manager Install";
 
-                action1.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Success";
-                action1.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = string.Empty;
-                action1.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Installing Syncfusion Assemblies to GAC.";
-                action1.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = string.Empty;
+                actionNode.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Success";
+                actionNode.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = string.Empty;
+                actionNode.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Installing Syncfusion Assemblies to GAC.";
+                actionNode.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = string.Empty;
                 xmldoc.Save(path);
             }
 
@@ -141,15 +141,15 @@ namespace Syncfusion.AssemblyManagerInstall
             }
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(path);
-            XmlNode action = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
-            action.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "Assembly Manager Install";
+            XmlNode actionNode = xmldoc.SelectSingleNode("Actions").AppendChild(xmldoc.CreateElement("Action"));
+            actionNode.Attributes.Append(xmldoc.CreateAttribute("Name")).Value = "Assembly Manager Install";
 
-            action.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Failed";
-            action.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
-            action.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Installing Syncfusion Assemblies to GAC.";
+            actionNode.AppendChild(xmldoc.CreateElement("Status")).InnerText = "Failed";
+            actionNode.AppendChild(xmldoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
+            actionNode.AppendChild(xmldoc.CreateElement("Description")).InnerText = "Installing Syncfusion Assemblies to GAC.";
             // The inline tokens such as listitem and tagbold are stored verbatim, and {Installed
             // Location} is left unexpanded.
-            action.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose is available in the below location. breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure the following files exist in the below location. orderlistromanlistitemAssemblyManagerConsole.exe.listitemcloselistitemAssemblyManagerWindows.exe.listitemcloselistitemAssemblies.xml.listitemcloselistitemSyncGacutil.exe.listitemcloselistitemv.SyncGacutil_40.exe.listitemcloseorderlistcloselistitemcloselistitemEnsure that the required assemblies are located at breakline{Installed Location}\\Precompiledassemblies.listitemcloselistitemRun the tagboldAssemblyManagerWindows.exetagboldclose from {Installed Location}\\Utilities\\Assembly Manager location.listitemcloselistitemSelect tagboldInstall versionstagboldclose and click tagboldPerform Actiontagboldclose.listitemcloselistitemThe .NET Framework checkbox will be enabled based on the .NET Framework installed on your machine.listitemcloselistitemCheck the \"AssemblyManager.log\" file if you face any errors. listitemcloseorderlistclose";
+            actionNode.AppendChild(xmldoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose is available in the below location. breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure the following files exist in the below location. orderlistromanlistitemAssemblyManagerConsole.exe.listitemcloselistitemAssemblyManagerWindows.exe.listitemcloselistitemAssemblies.xml.listitemcloselistitemSyncGacutil.exe.listitemcloselistitemv.SyncGacutil_40.exe.listitemcloseorderlistcloselistitemcloselistitemEnsure that the required assemblies are located at breakline{Installed Location}\\Precompiledassemblies.listitemcloselistitemRun the tagboldAssemblyManagerWindows.exetagboldclose from {Installed Location}\\Utilities\\Assembly Manager location.listitemcloselistitemSelect tagboldInstall versionstagboldclose and click tagboldPerform Actiontagboldclose.listitemcloselistitemThe .NET Framework checkbox will be enabled based on the .NET Framework installed on your machine.listitemcloselistitemCheck the \"AssemblyManager.log\" file if you face any errors. listitemcloseorderlistclose";
             xmldoc.Save(path);
         }
         #endregion Register QuickStart

@@ -123,24 +123,24 @@ namespace Syncfusion.ProductWiseCheck
                     {
                         System.IO.Directory.CreateDirectory(pfiles_path + "Infrastructure\\Install Log");
                     }
-                    XmlDocument xmlDoc1 = new XmlDocument();
+                    XmlDocument newLog = new XmlDocument();
                     // Seeds a fresh log with an empty Actions root so the load and
                     // SelectSingleNode below can find it.
-                    xmlDoc1.LoadXml("<Actions></Actions>");
-                    xmlDoc1.Save(logFilePath);
+                    newLog.LoadXml("<Actions></Actions>");
+                    newLog.Save(logFilePath);
                 }
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(logFilePath);
 
                 // Each run appends an Action element and never replaces one, so reruns add more
                 // entries.
-                XmlNode assembly = xmlDoc.SelectSingleNode("Actions").AppendChild(xmlDoc.CreateElement("Action"));
+                XmlNode actionNode = xmlDoc.SelectSingleNode("Actions").AppendChild(xmlDoc.CreateElement("Action"));
 
-                assembly.Attributes.Append(xmlDoc.CreateAttribute("Name")).Value = "Dashboard Generator";
-                assembly.AppendChild(xmlDoc.CreateElement("Status")).InnerText = "Success";
-                assembly.AppendChild(xmlDoc.CreateElement("Failedlog")).InnerText = String.Empty;
-                assembly.AppendChild(xmlDoc.CreateElement("Description")).InnerText = "Generating the Dashboard.xml with machine details.";
-                assembly.AppendChild(xmlDoc.CreateElement("Suggestions")).InnerText = String.Empty;
+                actionNode.Attributes.Append(xmlDoc.CreateAttribute("Name")).Value = "Dashboard Generator";
+                actionNode.AppendChild(xmlDoc.CreateElement("Status")).InnerText = "Success";
+                actionNode.AppendChild(xmlDoc.CreateElement("Failedlog")).InnerText = String.Empty;
+                actionNode.AppendChild(xmlDoc.CreateElement("Description")).InnerText = "Generating the Dashboard.xml with machine details.";
+                actionNode.AppendChild(xmlDoc.CreateElement("Suggestions")).InnerText = String.Empty;
                 xmlDoc.Save(logFilePath);
             }
             // Success is always returned, even when a tool failed, so a generator failure never
@@ -161,22 +161,22 @@ namespace Syncfusion.ProductWiseCheck
                 {
                     System.IO.Directory.CreateDirectory(pfiles_path + "Infrastructure\\Install Log");
                 }
-                XmlDocument xmlDoc1 = new XmlDocument();
-                xmlDoc1.LoadXml("<Actions></Actions>");
-                xmlDoc1.Save(logFilePath);
+                XmlDocument newLog = new XmlDocument();
+                newLog.LoadXml("<Actions></Actions>");
+                newLog.Save(logFilePath);
             }
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(logFilePath);
 
-            XmlNode assembly = xmlDoc.SelectSingleNode("Actions").AppendChild(xmlDoc.CreateElement("Action"));
+            XmlNode actionNode = xmlDoc.SelectSingleNode("Actions").AppendChild(xmlDoc.CreateElement("Action"));
 
-            assembly.Attributes.Append(xmlDoc.CreateAttribute("Name")).Value = "Dashboard Generator";
-            assembly.AppendChild(xmlDoc.CreateElement("Status")).InnerText = "Failed";
-            assembly.AppendChild(xmlDoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
-            assembly.AppendChild(xmlDoc.CreateElement("Description")).InnerText = "Generating the Dashboard.xml file.";
+            actionNode.Attributes.Append(xmlDoc.CreateAttribute("Name")).Value = "Dashboard Generator";
+            actionNode.AppendChild(xmlDoc.CreateElement("Status")).InnerText = "Failed";
+            actionNode.AppendChild(xmlDoc.CreateElement("Failedlog")).InnerText = ErrorMeg;
+            actionNode.AppendChild(xmlDoc.CreateElement("Description")).InnerText = "Generating the Dashboard.xml file.";
             // The markers inside this string, such as orderlist, listitem, tagbold and breakline,
             // are formatting tokens for whatever reads the log, so they must stay intact.
-            assembly.AppendChild(xmlDoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose is available in the below location breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure that the following files exist in the below location. orderlistromanlistitemDashBoardGenerator.dlll.istitemcloselistitemDashBoardGeneratorUtility.exe.listitemcloselistitemDashBoardGenerator.dll.listitemcloseorderlistcloselistitemcloselistitemTo generate Dashboard.xml follow the below stepsorderlistromanlistitemRun the command prompt with administrator privileges.listitemcloselistitemRun tagboldDashBoardGeneratorUtility.exetagboldclose.listitemcloseorderlistcloselistitemcloselistitemCheck the Dashboard.log file if you face any errors listitemcloseorderlistclose";
+            actionNode.AppendChild(xmlDoc.CreateElement("Suggestions")).InnerText = "orderlistlistitemEnsure that tagboldInstallInfo.xmltagboldclose is available in the below location breakline{Installed Location}\\Utilities\\InstallInfoGenerator.listitemcloselistitemEnsure that the following files exist in the below location. orderlistromanlistitemDashBoardGenerator.dlll.istitemcloselistitemDashBoardGeneratorUtility.exe.listitemcloselistitemDashBoardGenerator.dll.listitemcloseorderlistcloselistitemcloselistitemTo generate Dashboard.xml follow the below stepsorderlistromanlistitemRun the command prompt with administrator privileges.listitemcloselistitemRun tagboldDashBoardGeneratorUtility.exetagboldclose.listitemcloseorderlistcloselistitemcloselistitemCheck the Dashboard.log file if you face any errors listitemcloseorderlistclose";
 
             xmlDoc.Save(logFilePath);
         }
